@@ -1,0 +1,31 @@
+using System.Windows.Forms;
+
+namespace UserControlEx {
+	class ButtonEx : Button {
+		private int previousClick = SystemInformation.DoubleClickTime;
+		public new event System.EventHandler DoubleClick;
+
+		protected override void OnClick(System.EventArgs e) {
+			int now = System.Environment.TickCount;
+			// Each click is timed against the one before it, so three quick clicks raise two
+			// double-clicks.
+			if(now - previousClick <= SystemInformation.DoubleClickTime && DoubleClick != null) {
+				// Raised before base.OnClick, so handlers see the double-click before Click.
+				DoubleClick(this,System.EventArgs.Empty);
+			}
+			previousClick = now;
+			base.OnClick(e);
+		}
+		protected virtual void OnDoubleClick(System.EventArgs e) {
+			if(DoubleClick != null) {
+				DoubleClick(this,e);
+			}
+		}
+
+		protected override bool ShowFocusCues {
+			get {
+				return false;
+			}
+		}
+	}
+}
