@@ -27,20 +27,17 @@ namespace UserControlEx
         public bool Jc;                          //保存节点状态
         #region //自定义事件
         #region //树状列表事件
-        public delegate void TreeViewOnEvent(object sender, TreeViewEventArgs e);
         [Description("点击事件")]
         [Browsable(true)]
         public event TreeViewOnEvent TreeViewEvent;
         #endregion
 
         #region //树状列表项滚动条事件
-        public delegate void ScrollBarOnEvent(object sender, ScrollBarEventArgs e);
         [Description("滚动条事件")]
         [Browsable(true)]
         public event ScrollBarOnEvent ScrollBarEvent;
         #endregion
         #region //鼠标左右键事件
-        public delegate void MouseDownOnEvent(object sender, MouseDownEventArgs e);
         [Description("鼠标左右键事件"),Browsable(true)]
         public event MouseDownOnEvent MouseDownEvent;
         #endregion

@@ -1,0 +1,88 @@
+using System.Drawing;
+using System.Windows.Forms;
+using UserControlEx;
+using Xunit;
+
+namespace Tests
+{
+    public class UserControlExTests
+    {
+        static Button Row(UserTreeView tv, int id)
+        {
+            return (Button)((Panel)tv.Controls["PanelButton"]).Controls["button" + id];
+        }
+
+        [Fact]
+        public void PlaylistTreeAsMainFrmDrivesIt()
+        {
+            var tv = new UserTreeView();
+            UserControlEx.TreeViewEventArgs raised = null;
+            tv.TreeViewEvent += new TreeViewOnEvent((s, e) => raised = e);
+            tv.initialize(new UserTreeNode { ID = 1, Name = "a.mp4", RootNode = true }, 0);
+            tv.initialize(new UserTreeNode { ID = 2, Name = "b.mp4", RootNode = true }, 1);
+            // a folder and its two files go under the last row
+            tv.Insert(new UserTreeNode { ID = 3, Name = "课程", RootNode = true, ChildNode = true });
+            tv.Insert(new UserTreeNode { ID = 4, Name = "c.mp4", ParentID = 3 });
+            tv.Insert(new UserTreeNode { ID = 5, Name = "d.mp4", ParentID = 3 });
+            Assert.Equal(new[] { 48, 72, 96 }, new[] { Row(tv, 3).Top, Row(tv, 4).Top, Row(tv, 5).Top });
+
+            Color green = Color.FromArgb(106, 170, 18);
+            tv.Modify(4);
+            tv.Modify(5);
+            Assert.Equal(Color.FromArgb(79, 79, 79).ToArgb(), Row(tv, 4).ForeColor.ToArgb());
+            Assert.Equal(green.ToArgb(), Row(tv, 5).ForeColor.ToArgb());
+            Assert.Equal(green.ToArgb(), Row(tv, 3).ForeColor.ToArgb());
+
+            // two quick clicks on a file make a double-click that plays it
+            Row(tv, 2).PerformClick();
+            Row(tv, 2).PerformClick();
+            Assert.Equal("DoubleClick", raised.Name);
+            Assert.Equal(2, raised.ID);
+            Assert.Equal(2, raised.BackID);
+            Assert.Equal(green.ToArgb(), Row(tv, 2).ForeColor.ToArgb());
+
+            tv.Delete(2);
+            Assert.Null(Row(tv, 2));
+            Assert.Equal(24, Row(tv, 3).Top);
+            tv.Delete(3);
+            Assert.Single(((Panel)tv.Controls["PanelButton"]).Controls);
+        }
+
+        class Bar : UserScrollBar
+        {
+            public void Mouse(int down, int move, int up)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 5, down, 0));
+                if (move >= 0) OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 5, move, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 5, up, 0));
+            }
+        }
+
+        [Fact]
+        public void ScrollBarKeepsValueInRangeAndRaisesScroll()
+        {
+            // 10 px arrows leave a 180 px channel; a tenth of the range gives an 18 px thumb
+            var bar = new Bar { Size = new Size(15, 200), UpArrowImage = new Bitmap(15, 10), DownArrowImage = new Bitmap(15, 10),
+                ThumbTopImage = new Bitmap(15, 2), ThumbMiddleImage = new Bitmap(15, 2), ThumbBottomImage = new Bitmap(15, 2),
+                Minimum = 0, Maximum = 1000, SmallChange = 5, LargeChange = 100 };
+            int scrolls = 0;
+            bar.Scroll += new System.EventHandler((s, e) => scrolls++);
+
+            bar.Mouse(5, -1, 5);        // up arrow at 0 stays at Minimum
+            Assert.Equal(0, bar.Value);
+            bar.Mouse(195, -1, 195);    // down arrow
+            Assert.Equal(5, bar.Value);
+            bar.Mouse(150, -1, 150);    // channel below the thumb
+            Assert.Equal(105, bar.Value);
+            bar.Mouse(30, 500, 500);    // drag the thumb (now 27..45) past the bottom
+            Assert.Equal(1000, bar.Value);
+            Assert.Equal(4, scrolls);
+
+            bar.Maximum = 400;
+            Assert.Equal(400, bar.Value);
+            bar.Value = -3;
+            Assert.Equal(0, bar.Value);
+            Assert.Equal(4, scrolls);
+        }
+    }
+}
