@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using CYDARA.Common;
+using Common;
 using Service;
 
 namespace CYDARA

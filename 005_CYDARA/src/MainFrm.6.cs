@@ -617,17 +617,17 @@ namespace CYDARA
                 Online(sender, e);
             if (e.MessageType == MessageType.Offline)
                 Offline(sender, e);
-            if (e.MessageType == MessageType.Content)
+            if (e.MessageType == MessageType.Update)
                 Update(sender, e);
-            if (e.MessageType == MessageType.MSG_VIDEO_PROPERTY_RESET)
+            if (e.MessageType == MessageType.One)
                 One(sender, e);
-            if (e.MessageType == MessageType.MSG_SERVICE_NOTICE_BROADCAST)
+            if (e.MessageType == MessageType.Message)
                 Message(sender, e);
-            if (e.MessageType == MessageType.MSG_CHAT_ADD)
+            if (e.MessageType == MessageType.Comment)
                 Comment(sender, e);
-            if (e.MessageType == MessageType.MSG_SERVICE_ADD)
+            if (e.MessageType == MessageType.Service)
                 Service(sender, e);
-            if (e.MessageType == MessageType.MSG_PERM_SYNC)
+            if (e.MessageType == MessageType.Authorize)
             {
                 // While VolumeLicensing is false, Data is a 16-bit progress number for sysPermFrm.
                 // While it is true, only the "接收结束" title is acted on.
@@ -666,20 +666,20 @@ namespace CYDARA
                     }
                 }
             }
-            if (e.MessageType == MessageType.MSG_CAPTION_SYNC)
+            if (e.MessageType == MessageType.Text)
                 Recevie_Text(sender, e);
-            if (e.MessageType == MessageType.MSG_CHECK_FOR_UPDATE)
+            if (e.MessageType == MessageType.News)
                 this.News(sender, e);
-            if (e.MessageType == MessageType.MSG_REGISTER_DEC)
+            if (e.MessageType == MessageType.ActivaTing)
                 ActivaTing(sender, e);
-            if (e.MessageType == MessageType.MSG_UPDATE_TESTER)
+            if (e.MessageType == MessageType.BackAuthorize)
             {
                 if (e.Title == "接收结束")
                 {
                     VolumeLicensing = false;
                 }
             }
-            if (e.MessageType == MessageType.MSG_UPLOAD_LOGS)
+            if (e.MessageType == MessageType.StopSending)
             {
                 // An empty path means there is no backup file, and nothing is sent.
                 string strPath = BaseHelper.FileName(Program.path + "upload\\backup");
@@ -687,15 +687,15 @@ namespace CYDARA
                 if(strPath != "")
                     this.socketServer.OnFile(strPath, "AA");
             }
-            if (e.MessageType == MessageType.WJDW_PICTURE_INFO)
+            if (e.MessageType == MessageType.pictureInfo)
             {
                 Pictureinfo(sender, e);
             }
-            if (e.MessageType == MessageType.WJDW_POP_NEWS_INFO)
+            if (e.MessageType == MessageType.popNewsInfo)
             {
                 PopNewsInfo(sender, e);
             }
-            if (e.MessageType == MessageType.WJDW_VIDEO_TAGS)
+            if (e.MessageType == MessageType.isLink)
             {
                 on_Link(sender, e);
             }

@@ -20,7 +20,6 @@ namespace CYDARA
         public delegate void MainEvent(List<Video> list,string args);
         public delegate void MplayerEvent(string path);
         public delegate void PlayerEvent(int Identity, string title, string path);
-        public delegate void SocketEvent(object sender, ReceiveEventArgs e); 
         public delegate void intiPicXMLEvent();
 
         #region 播放讲次图片左右按钮
@@ -219,7 +218,7 @@ namespace CYDARA
             // Renewal exists only in socket mode. HTTP mode shows a notice instead.
             if (SysXml.Mode(Program.path))
             {
-                SysRenewFrm sysRenewFrm = new SysRenewFrm(socketServer);
+                ActivaTingFrm sysRenewFrm = new ActivaTingFrm(socketServer);
                 sysRenewFrm.ShowInTaskbar = false;
                 sysRenewFrm.ShowDialog();
                 sysRenewFrm.Dispose();

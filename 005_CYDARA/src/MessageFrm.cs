@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Resources;
-using CYDARA.Common;
+using Common;
 using UserControlEx;
 
 namespace CYDARA
