@@ -107,7 +107,7 @@ namespace UserControlEx
         {
             Bitmap img = new Bitmap(this.Width, bottom.Height);
             Graphics g = Graphics.FromImage(img);
-            g.CopyFromScreen(px, px1, new Size(this.Width, this.Height));
+            g.CopyFromScreen(px, px1, new Size(this.Width, bottom.Height));
             g.DrawImage(bottom_left, new Rectangle(0, 0, bottom_left.Width, bottom_left.Height), new Rectangle(0, 0, 1, bottom_left.Height), GraphicsUnit.Pixel);
             // The centre image fills the gap between the two corner images by stretching a
             // one-pixel column.
