@@ -64,11 +64,18 @@ namespace Service
                 uint UDP_IN = 0x80000000;
                 uint UDP_TIMEOUT = 0x18000000;
 
-                socket.IOControl(                   
-                    unchecked((int)(UDP_IN | UDP_TIMEOUT | 0x0c)),
-                    new byte[] { Convert.ToByte(false) },// False = 关闭 UDP 记录，true = 重新打开UDP记录 
-                    null
-                ); 
+                try
+                {
+                    socket.IOControl(                   
+                        unchecked((int)(UDP_IN | UDP_TIMEOUT | 0x0c)),
+                        new byte[] { Convert.ToByte(false) },// False = 关闭 UDP 记录，true = 重新打开UDP记录 
+                        null
+                    ); 
+                }
+                catch (SocketException)
+                {
+                    // 此控制码只在 Windows 上有效，Mono 下抛出异常；忽略它，照常开始接收
+                }
  
                 StateObject state = new StateObject();
 

@@ -373,7 +373,7 @@ namespace CYDARA
         {
             // Two-phase method. On a worker thread it moves files, reads settings and loads the
             // list. It then re-enters through Invoke to build the controls on the UI thread.
-            if (panelRight.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 // Location is read here from the worker thread, before the Invoke call below.
                 X = Location.X;
@@ -419,7 +419,7 @@ namespace CYDARA
 
                 // Invoke blocks until the UI-thread pass finishes, so the worker thread ends only
                 // after the tree is built.
-                panelRight.Invoke(new MainEvent(this.AsyncMain), list, args);
+                this.Invoke(new MainEvent(this.AsyncMain), list, args);
             }
             else
             {
