@@ -123,3 +123,44 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    /// <summary>
+    /// The course server stand-in (stubs/CourseServer), started on a copy of its data folder.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/CourseServer/"));
+
+        public readonly string Data = Path.Combine(Path.GetTempPath(), "cs" + Guid.NewGuid().ToString("N")) + "/";
+        readonly Process process;
+
+        public StandIn()
+        {
+            Process.Start("cp", "-r '" + Root + "data/.' '" + Data + "'").WaitForExit();
+            ProcessStartInfo info = new ProcessStartInfo("mono", "'" + Root + "bin/Debug/net48/CourseServer.exe' '" + Data + "'");
+            info.UseShellExecute = false;
+            info.RedirectStandardInput = true;
+            info.RedirectStandardOutput = true;
+            process = Process.Start(info);
+            process.StandardInput.Close();
+            // it names the UDP side last, once both sides listen
+            while (!process.StandardOutput.ReadLine().StartsWith("UDP")) { }
+            new Thread(() => process.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+        }
+
+        /// <summary>What the stand-in stored under received/ ("" while nothing came).</summary>
+        public string Received(string name)
+        {
+            string path = Data + "received/" + name;
+            return File.Exists(path) ? File.ReadAllText(path) : "";
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+        }
+    }
+}
