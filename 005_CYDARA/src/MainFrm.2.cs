@@ -791,7 +791,12 @@ namespace CYDARA
             // The current picture is loaded lazily, starting at number "0". If getPicture returns
             // null, the ID access below throws.
             if (picXMl == null)
+            {
                 picXMl = getPicture(Program.path, "0");
+                // pic.db was fetched after start, so its picture and count are read now
+                btnMsgBox.Load(picXMl.ImageURL);
+                intipicSum(Program.path);
+            }
             // Number 0 is the first picture and picSum - 1 the last. The arrows shown follow that
             // range.
             if (0 == picXMl.ID)//第一张图片时，只显示下一张按钮

@@ -437,13 +437,13 @@ namespace CYDARA
             if (value==1&&File.Exists(filepath))
             {
                 value = 1;
+                BaseHelper.Perm(Program.path);
             }
             else
             {
                 value = -1;
             }
-            BaseHelper.Perm(Program.path);
-            // Set after Perm whatever the result, so timer_Tick can tell the work has ended.
+            // Set whatever the result, so timer_Tick can tell the work has ended.
             number = 1;
 
         }
