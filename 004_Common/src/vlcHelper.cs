@@ -26,10 +26,10 @@ namespace Common
         /// <summary>
         /// 设置视频渲染窗口
         /// </summary>
-        /// <param name="wndHandle"></param>
+        /// <param name="wndHandle">Win32 窗口句柄;非 Windows 下不设置(libvlc 拿到它时建不起视频输出),视频在 libvlc 自己的窗口里显示</param>
         public void SetRenderWindow(int wndHandle)
         {
-            if (libvlc_instance_ != IntPtr.Zero && wndHandle != 0)
+            if (libvlc_instance_ != IntPtr.Zero && wndHandle != 0 && Environment.OSVersion.Platform != PlatformID.Unix)
             {
                 LibVlcAPI.libvlc_media_player_set_hwnd(libvlc_media_player_, wndHandle);            
             }

@@ -154,14 +154,14 @@ namespace CYDARA
       
 
         /// <summary>
-        /// Files that FileByJc flags are unlocked asynchronously, with load set to true to block
-        /// further opens until Player clears it. Other files play directly from disk.
+        /// Files that FileByJc does not pass (.jc) are unlocked asynchronously, with load set to true
+        /// to block further opens until Player clears it. Other files play directly from disk.
         /// </summary>
         private void Mstart(string FilePath)
         {
             try
             {
-                if (!BaseHelper.FileByJc(FilePath))
+                if (BaseHelper.FileByJc(FilePath))
                 {
 
                     if (File.Exists(FilePath))
@@ -173,6 +173,7 @@ namespace CYDARA
                         this.pnlLog.Visible = false;
                         this.playerPanel.Visible = false;
                         this.silderPlayPanel.Visible = true;
+                        this.UserSilderPlay.Visible = true;
 
                         lbBackward.Visible = true;
                         lbForward.Visible = true;
