@@ -173,6 +173,7 @@ namespace CYDARA
                         this.pnlLog.Visible = false;
                         this.playerPanel.Visible = false;
                         this.silderPlayPanel.Visible = true;
+                        this.UserSilderPlay.Visible = true;
 
                         lbBackward.Visible = true;
                         lbForward.Visible = true;
