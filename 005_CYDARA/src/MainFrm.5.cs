@@ -154,14 +154,14 @@ namespace CYDARA
       
 
         /// <summary>
-        /// Files that FileByJc flags are unlocked asynchronously, with load set to true to block
-        /// further opens until Player clears it. Other files play directly from disk.
+        /// Protected .jc files (FileByJc false) are unlocked asynchronously, with load set to true to
+        /// block further opens until Player clears it. Other files play directly from disk.
         /// </summary>
         private void Mstart(string FilePath)
         {
             try
             {
-                if (!BaseHelper.FileByJc(FilePath))
+                if (BaseHelper.FileByJc(FilePath))
                 {
 
                     if (File.Exists(FilePath))

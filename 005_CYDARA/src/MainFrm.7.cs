@@ -155,7 +155,7 @@ namespace CYDARA
                     panelRight.Controls.Add(lblQuit);
 
                     #region===试用账户===
-                    // The labels shown depend on Grade. Grade 0 adds lbltagA, lbltagB and
+                    // The labels shown depend on Grade. Grade 0 adds lbltagA, lblReney, lbltagB and
                     // lblActivaTing, grade 26 adds lbltagA and lblReney, and grade 25 adds only
                     // lbltagA. Any other grade shows only name, title and quit.
                     if (user.Grade == 0)
@@ -203,7 +203,7 @@ namespace CYDARA
                         lblActivaTing.Cursor = System.Windows.Forms.Cursors.Hand;
                         lblActivaTing.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
                         lblActivaTing.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0);
-                        lblActivaTing.Location = new System.Drawing.Point(148, 13);
+                        lblActivaTing.Location = new System.Drawing.Point(110, 13);
                         lblActivaTing.Name = "lblActivaTing";
                         lblActivaTing.Size = new System.Drawing.Size(45, 12);
                         lblActivaTing.TabIndex = 10;
@@ -213,6 +213,7 @@ namespace CYDARA
                         lblActivaTing.MouseMove += new System.Windows.Forms.MouseEventHandler(Label_MouseMove);
                         //按钮
                         panelRight.Controls.Add(lbltagA);
+                        panelRight.Controls.Add(lblReney);
                         panelRight.Controls.Add(lbltagB);
                         panelRight.Controls.Add(lblActivaTing);
                     }

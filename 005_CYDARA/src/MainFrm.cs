@@ -199,7 +199,7 @@ namespace CYDARA
                 {
                     // The label still shows the prompt text only when no login has started. The
                     // Login flag also stops a second automatic login.
-                    if (SysXml.Mode(Program.path) && lblLogin.Text == "请登录:")
+                    if (SysXml.Mode(Program.path) && lblLogin.Text == "请登录")
                     {
                         if (Login == false)
                         {
@@ -324,7 +324,7 @@ namespace CYDARA
                 User user = UserXml.GetUser(Program.path);
                 if (user.Auto)
                 {
-                    if (SysXml.Mode(Program.path) && lblLogin.Text == "请登录:")
+                    if (SysXml.Mode(Program.path) && lblLogin.Text == "请登录")
                     {
                         if (Login == false)
                         {

@@ -447,7 +447,7 @@ namespace CYDARA
             // The code is written before the new process starts, so the new instance reads the new
             // connection type on launch.
             SysXml.setSocketType(Program.path, str);
-            string strPath = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
+            string strPath = System.Windows.Forms.Application.ExecutablePath;
             System.Diagnostics.Process proc = new System.Diagnostics.Process();//新建一个process
             proc.StartInfo.FileName = strPath;//设置要启动的应用程序
             proc.StartInfo.WorkingDirectory = System.Windows.Forms.Application.StartupPath;//将要运行的应用程序所在的目录作为当前目录
