@@ -11,7 +11,7 @@
  * - The picture list, the pop news and the news are served from pictures.xml,
  *   popnews.xml and news.xml; the version (update notice) from version.xml; picture files (blank.png)
  *   by HTTP GET.
- * - Viewing records, comments, messages and uploaded files are written under
+ * - Viewing records, comments, messages, sign-outs and uploaded files are written under
  *   received/ in the data folder, so that a run can read them back.
  * - The licence parts always refuse: the authorisation code for a protected file
  *   (GetCodeNew.ashx, UDP 48), the batch licence (GetCouseListNew.ashx, UDP 52) and

@@ -180,6 +180,9 @@ namespace CourseServer
                     Reply(remote, p, Encoding.Unicode.GetBytes(SignIn(text, remote)));
                     break;
                 case Offline:
+                    store.Append("offline.txt", p.UserID.ToString());
+                    Reply(remote, p, new byte[0]);
+                    break;
                 case Heartbeat:
                     Reply(remote, p, new byte[0]);
                     break;
