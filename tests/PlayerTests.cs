@@ -253,7 +253,7 @@ namespace Tests
             using (var p = new ProgramHarness())
             {
                 string shown = null;
-                p.OnDialog = f => { shown = ProgramHarness.Part<Label>(f, "lblVersion").Text; f.Close(); return true; };
+                p.OnDialog = f => { if (!(f is SysAboutFrm)) return false; shown = ProgramHarness.Part<Label>(f, "lblVersion").Text; f.Close(); return true; };
                 Menu(p, "btnIco_Click", p.Get<PictureBox>("btnIco"), "关于...");
                 Assert.Equal("版本：" + setup.Config.Version(), shown);
             }

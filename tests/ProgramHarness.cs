@@ -117,6 +117,8 @@ namespace Tests
         public void Dispose()
         {
             watcher.Stop();
+            // dialogs a test left open would reach the next test's OnDialog
+            foreach (Form f in ToList()) if (f != Main) f.Close();
             Main.Close();
             Main.Dispose();
             Application.DoEvents();
