@@ -54,6 +54,9 @@ namespace Tests
             string dir = Temp(), lessons = dir + "lessons/";
             string a = Video(dir, "a.mp4"), b = Video(lessons, "b.mp4");
             File.WriteAllText(lessons + "notes.txt", "");
+            // Mono's file dialog opens in the folder it last used (~/.mono/mwf_config), which may be gone
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { "FileDialog", "LastFolder", dir });
             using (var p = new ProgramHarness())
             {
                 string pick = a;
@@ -334,7 +337,7 @@ namespace Tests
         {
             if (f.GetType().GetField("owner", All).GetValue(f) is FolderBrowserDialog d) d.SelectedPath = path;
             foreach (Control c in f.Controls)
-                if (c.GetType() == typeof(ComboBox) && c.Text == "") c.Text = path;
+                if (c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*.")) c.Text = path; // the file name, not the filter
             foreach (Control c in f.Controls)
                 if (c is Button && (c.Text == "Open" || c.Text == "OK")) ((Button)c).PerformClick();
             return true;

@@ -45,7 +45,7 @@ namespace Tests
 
         void Watch(object sender, EventArgs e)
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Count > 0 ? ToList() : new List<Form>()))
+            foreach (Form f in ToList())
             {
                 if (f == Main || !f.Visible) continue;
                 if (f.GetType().Name == "MessageBoxForm")
