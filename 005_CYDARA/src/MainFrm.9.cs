@@ -184,8 +184,9 @@ namespace CYDARA
                 loginFrm.ShowDialog();
                 loginFrm.Dispose();
                 // loginFrm has already been disposed here. The call works only if Login() reads a
-                // plain field rather than a control on the form.
-                if (loginFrm.Login())
+                // plain field rather than a control on the form. A fast answer may already have been
+                // handled (Online hides the prompt), and the prompt then keeps its "请登录" text.
+                if (loginFrm.Login() && lblLogin.Visible)
                 {
                     lblLogin.Text = "正在登录，请稍候...";
                 }
