@@ -96,6 +96,12 @@ namespace Tests
 
                 var slider = p.Get<UserTrackBar>("UserSilderPlay");
                 Assert.True(slider.Visible);
+                // five seconds more would pass the end: Right must not go back to the start
+                slider.CurrentValue = 17;
+                p.Call("UserSilderPlay_Slider", slider, null);
+                Assert.True(p.WaitFor(() => vlc.GetPlayTime() >= 17));
+                Key(p, Keys.Right);
+                Assert.False(p.WaitFor(() => vlc.GetPlayTime() < 10, 1500));
                 slider.CurrentValue = 10;
                 p.Call("UserSilderPlay_Slider", slider, null);
                 Assert.True(p.WaitFor(() => vlc.GetPlayTime() >= 10 && vlc.GetPlayTime() < 12));
@@ -186,6 +192,14 @@ namespace Tests
                 Assert.True(p.WaitFor(() => Runs(p)));
                 Assert.Equal(b, VideXml.GetMediaByNow(p.Folder).Path);
 
+                // a press on a row's delete mark removes it; the same press's click follows
+                Button row = Node(p, 1);
+                typeof(UserTreeView).GetMethod("Button_MouseDown", All).Invoke(tv, new object[] { row, new MouseEventArgs(MouseButtons.Left, 1, 205, 9, 0) });
+                typeof(UserTreeView).GetMethod("Button_Click", All).Invoke(tv, new object[] { row, EventArgs.Empty });
+                Assert.Equal(new[] { b }, VideXml.GetVideoList(p.Folder).ConvertAll(v => v.Path));
+                Assert.Null(Node(p, 1));
+
+                RightClick(p, 3); // the left press disposed of the last menu
                 Click(tv.ContextMenuStrip.Items, "清空播放列表");
                 Assert.Empty(VideXml.GetVideoList(p.Folder));
                 Assert.Null(Node(p, 1));

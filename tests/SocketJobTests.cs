@@ -178,8 +178,11 @@ namespace Tests
                     return asked = true;
                 };
                 p.Call("SysPerm_Click", null, null);
-                Label done = ProgramHarness.Part<Label>(p.Get<SysPermFrm>("sysPermFrm"), "lblComplete");
+                SysPermFrm perm = p.Get<SysPermFrm>("sysPermFrm");
+                Label done = ProgramHarness.Part<Label>(perm, "lblComplete");
                 Assert.True(p.WaitFor(() => done.Visible && done.Text == "用户没此权限，或者再次批量授权试试！"));
+                ProgramHarness.Click(perm, "btnSave_Click"); // 确定 after the refusal closes the form
+                Assert.True(perm.IsDisposed);
             }
         }
 

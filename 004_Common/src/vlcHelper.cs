@@ -132,7 +132,7 @@ namespace Common
             double time = this.GetPlayTime() + 5;
             if (time > this.GetTotalTime() / 1000f)
             {
-                time = (float)this.GetPlayTime() / 1000;
+                time = this.GetPlayTime();
             }
             SetPlayTime(time);
         }

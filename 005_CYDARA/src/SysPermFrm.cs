@@ -97,10 +97,12 @@ namespace CYDARA
             else
             {
                 // The copy still runs after Close because the handler keeps executing. An existing
-                // codeX.db is overwritten, and a missing code.db or download folder throws.
+                // codeX.db is overwritten; without code.db (after a refusal) nothing is copied, and a
+                // missing download folder throws.
                 this.Close();
                 string path = Program.path + @"data\code.db";
                 string filepath = Program.path + @"download\codeX.db";
+                if (!Common.BaseHelper.FileCheck(path)) { return; }
                 System.IO.StreamReader read = new System.IO.StreamReader(path);
                 string get = "";
                 get += read.ReadToEnd();

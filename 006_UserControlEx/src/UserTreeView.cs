@@ -141,6 +141,8 @@ namespace UserControlEx
         private void Button_Click(object sender, EventArgs e)//OnClick事件
         {           
                 Button _Button = (Button)sender;
+                // A press on the delete mark has already removed the entry, so its click is ignored.
+                if (!dictionary.ContainsKey(Convert.ToInt32(_Button.Tag))) { return; }
                 UserTreeNode _TreeNode = dictionary[Convert.ToInt32(_Button.Tag)];
                 /*/取消选中状态/*/
                 if (ClickID != 0)
