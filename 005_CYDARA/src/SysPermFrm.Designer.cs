@@ -261,6 +261,7 @@ namespace CYDARA
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "下载授权码";
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SysPermFrm_MouseDown);
+            this.Load += new System.EventHandler(this.SysPermFrm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.btnClose)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnAgree)).EndInit();
             this.pnlload.ResumeLayout(false);

@@ -81,6 +81,16 @@ namespace CYDARA
             pnlload.Visible = true;
         }
 
+        private void SysPermFrm_Load(object sender, EventArgs e)
+        {
+            // Under Mono the handles that PointToScreen made early stack pnlload behind the agreement; showing it again puts it in front.
+            if (pnlload.Visible)
+            {
+                pnlload.Visible = false;
+                pnlload.Visible = true;
+            }
+        }
+
         private void btnSave_Click(object sender, EventArgs e)
         {
             // A visible lblComplete marks a finished or failed download. Before that, a click

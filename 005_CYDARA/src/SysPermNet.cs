@@ -298,6 +298,7 @@ namespace CYDARA
             this.Name = "SysPermNet";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SysPermFrm_MouseDown);
+            this.Load += new System.EventHandler(this.SysPermFrm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.btnClose)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnAgree)).EndInit();
             this.pnlload.ResumeLayout(false);
@@ -388,6 +389,16 @@ namespace CYDARA
         private void btnAgree_Click(object sender, EventArgs e)
         {
             pnlload.Visible = true;
+        }
+
+        private void SysPermFrm_Load(object sender, EventArgs e)
+        {
+            // Under Mono the handles that PointToScreen made early stack pnlload behind the agreement; showing it again puts it in front.
+            if (pnlload.Visible)
+            {
+                pnlload.Visible = false;
+                pnlload.Visible = true;
+            }
         }
 
         private void btnSave_Click(object sender, EventArgs e)
