@@ -56,6 +56,10 @@ namespace Tests
             // Deleting the folder takes its children.
             Assert.True(VideXml.Delete(p, folder));
             Assert.Equal(new[] { 1, b }, VideXml.GetVideoList(p).Select(v => v.ID));
+
+            // An ID that is not in the list (a name lookup that found nothing) keeps the list.
+            Assert.Equal(0, VideXml.Modify(p, new Video { ID = 0, DoubleClick = true }));
+            Assert.Equal(new[] { 1, b }, VideXml.GetVideoList(p).Select(v => v.ID));
         }
 
         [Fact]
@@ -103,6 +107,15 @@ namespace Tests
             DateTime begin = Convert.ToDateTime(doc.SelectSingleNode("/body/view/begin").InnerText);
             DateTime end = Convert.ToDateTime(doc.SelectSingleNode("/body/view/end").InnerText);
             Assert.Equal(new TimeSpan(0, 3, 25), end - begin);
+
+            // A time text that does not parse, or a file that cannot be opened now, keeps the records.
+            ViewXml.Update(p, "03");
+            using (new FileStream(p + "upload\\data\\view1601.db", FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                ViewXml.Insert(p, "key2", "1.2.3.4", "张三");
+            }
+            doc.Load(p + "upload\\data\\view1601.db");
+            Assert.Equal(end, Convert.ToDateTime(doc.SelectSingleNode("/body/view/end").InnerText));
         }
 
         [Fact]
@@ -118,6 +131,14 @@ namespace Tests
                 n.CreateDate = "2020-01-01";
                 Assert.Equal(1, NewsXml.Insert(p, n));
             }
+            Assert.Equal(new[] { "一", "二" }, NewsXml.GetNewsList(p).Select(n => n.Comment));
+
+            // A record missing an element is read as far as it goes; the others and the file stay.
+            XmlDocument doc = new XmlDocument();
+            doc.Load(p + "data\\info.db");
+            XmlNode type = doc.SelectSingleNode("/body/news/Type");
+            type.ParentNode.RemoveChild(type);
+            doc.Save(p + "data\\info.db");
             Assert.Equal(new[] { "一", "二" }, NewsXml.GetNewsList(p).Select(n => n.Comment));
         }
     }

@@ -34,14 +34,14 @@ namespace DBUtil
                     //导入XML文件
                     XD.Load(path);
                     XmlNode root = XD.DocumentElement;
-                    // Every child of the root is treated as a news record. A child missing any of
-                    // the four elements throws and falls into the catch.
+                    // Every child of the root is treated as a news record. An element a child
+                    // lacks reads as null, and the other records are still read.
                     foreach (XmlNode incNode in root.ChildNodes)
                     {
-                        String Account = incNode.SelectSingleNode("Account").InnerText;
-                        String Type = incNode.SelectSingleNode("Type").InnerText;
-                        String Comment = incNode.SelectSingleNode("Comment").InnerText;
-                        String CreateDate = incNode.SelectSingleNode("CreateDate").InnerText;
+                        String Account = incNode.SelectSingleNode("Account")?.InnerText;
+                        String Type = incNode.SelectSingleNode("Type")?.InnerText;
+                        String Comment = incNode.SelectSingleNode("Comment")?.InnerText;
+                        String CreateDate = incNode.SelectSingleNode("CreateDate")?.InnerText;
 
                         //创建消息实体
                         News model = new News();
@@ -54,11 +54,14 @@ namespace DBUtil
                         NewsList.Add(model);
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-                    // A file that fails to load or read is deleted, and the records read before
-                    // the failure are still returned.
-                    File.Delete(path);
+                    // Only a file that is no XML is deleted; one that cannot be read now (locked)
+                    // is kept. The records read before the failure are still returned.
+                    if (e is XmlException)
+                    {
+                        File.Delete(path);
+                    }
                     return NewsList;
                 }
             }
@@ -89,7 +92,7 @@ namespace DBUtil
             if (File.Exists(path))
             {
                 // Returns 1 on success. Returns 0 when the existing file could not be loaded or
-                // appended to, and that file is then deleted.
+                // appended to; a file that is no XML is then deleted.
                 try
                 {
                     //创建新文件对象
@@ -110,9 +113,12 @@ namespace DBUtil
                     XD.Save(path);
                     return 1;
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-                    File.Delete(path);
+                    if (e is XmlException)
+                    {
+                        File.Delete(path);
+                    }
                     return 0;
                 }
             }

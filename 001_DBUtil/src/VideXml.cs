@@ -225,6 +225,11 @@ namespace DBUtil
                     XmlNode body = XD.SelectSingleNode("body");
                     //选择修改的节点
                     XmlElement media = (XmlElement)body.SelectSingleNode("/body/media[ID='" + video.ID + "']");
+                    // An ID that is not in the list changes nothing and keeps the file.
+                    if (media == null)
+                    {
+                        return 0;
+                    }
                     // Only DoubleClick is written back; the other fields of video are not stored.
                     media.SelectSingleNode("DoubleClick").InnerText = video.DoubleClick+"";
                     //保存XML

@@ -47,10 +47,14 @@ namespace DBUtil
                 }
                 catch (Exception e) 
                 {
-                    // The error is logged before the file is deleted. LogXml writes into the same
+                    // The error is logged, and a file that is no XML is deleted; one that cannot be
+                    // read or written now (locked) keeps its records. LogXml writes into the same
                     // upload\data folder, which exists by this point.
                     LogXml.Insert(path,"采集数据添加",e.ToString());
-                    File.Delete(file);
+                    if (e is XmlException)
+                    {
+                        File.Delete(file);
+                    }
                 }
             }
             else
@@ -103,7 +107,7 @@ namespace DBUtil
                     //查询节点个数,只修改最后一个的结束时间
                     int countNode = root.ChildNodes.Count;
                     // Only the last record is changed. An empty body gives index -1 and throws, so
-                    // the catch logs the error and deletes the file.
+                    // the catch logs the error.
                     XmlNode counrNode = root.ChildNodes[countNode-1];
                     //查询该字段的上一个时间
                     string endDT=counrNode.SelectSingleNode("end").InnerText;
@@ -126,8 +130,13 @@ namespace DBUtil
                 }
                 catch (Exception e) 
                 {
+                    // A bad time text or a locked file keeps the records; only a file that is no
+                    // XML is deleted.
                     LogXml.Insert(path,"采集数据修改",e.ToString());
-                    File.Delete(file); 
+                    if (e is XmlException)
+                    {
+                        File.Delete(file);
+                    }
                 }
             }
         }
