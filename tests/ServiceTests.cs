@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Text;
 using Service;
 using Xunit;
@@ -35,6 +37,29 @@ namespace Tests
             wire[6] ^= 0xFF;
             Assert.Null(MessagePackage.FromPackage(wire, wire.Length, null).Data);
             Assert.Null(MessagePackage.FromPackage(wire, wire.Length - 1, null).Data);
+        }
+
+        [Fact]
+        public void TimedOutSendIsReportedBesideAReservedSerial()
+        {
+            Console.SetIn(TextReader.Null); // the constructor reads a line
+            SocketServer server = new SocketServer(18600, 1419, Path.GetTempPath(), "127.0.0.1:9");
+            string reported = null;
+            server.Socket_Accept += (s, e) => reported = e.Data;
+            DataPackage package = new DataPackage();
+            package.SerialNumBer();
+            package.Add(1, new DataType { Data = new byte[] { 0x31 }, MessageType = MessageType.Message, SendTime = DateTime.Now.AddMinutes(-2), OnData = true });
+            package.ClearPackage(server);
+            Assert.Equal("Socket模式服务服务器失败，请切换到HTTP模式下进行操作！", reported);
+            Assert.Single(package.ListData);
+
+            // a server line that cannot be read: the cause is told
+            TextWriter output = Console.Out;
+            StringWriter told = new StringWriter();
+            Console.SetOut(told);
+            try { new SocketServer(18600, 1419, Path.GetTempPath(), null); }
+            finally { Console.SetOut(output); }
+            Assert.Contains("NullReferenceException", told.ToString());
         }
     }
 }

@@ -131,9 +131,13 @@ namespace Service
                 for(int i = 0; i < myKeysList.Count; i++)
                 {
                     DataType item = this.listData[myKeysList[i]];
+                    // A serial reserved by SerialNumBer has no data yet and is passed over.
+                    if (item.Data == null)
+                    {
+                        continue;
+                    }
                     // Entries whose first data byte is 48 (0x30, MessageType.One) time out after
-                    // 30 seconds. All others time out after 1 minute. Item.Data must be non-null
-                    // here, or the check throws.
+                    // 30 seconds. All others time out after 1 minute.
                     if (item.Data[0] == 48)
                     {
                         DateTime newTime;

@@ -123,10 +123,11 @@ namespace Service
             try
             {
                 int startPoint = Count * DataCount - DataCount;//每个数据包的起始点
-                FileStream savefile = new FileStream(Path, FileMode.OpenOrCreate, FileAccess.Write);
-                savefile.Seek(startPoint, SeekOrigin.Begin);
-                savefile.Write(Data, 0, Data.Length);
-                savefile.Close();
+                using (FileStream savefile = new FileStream(Path, FileMode.OpenOrCreate, FileAccess.Write))
+                {
+                    savefile.Seek(startPoint, SeekOrigin.Begin);
+                    savefile.Write(Data, 0, Data.Length);
+                }
             }
             catch (Exception)
             {

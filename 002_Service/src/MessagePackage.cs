@@ -75,11 +75,10 @@ namespace Service
             UInt32 iuserID = BitConverter.ToUInt32(userID, 0);
             UInt32 inumber = BitConverter.ToUInt32(number, 0);
             UInt32 icout = BitConverter.ToUInt32(cout, 0);
-            // Convert.ToInt32 throws OverflowException for values above int.MaxValue instead of
-            // wrapping.
-            Int32 sSerial = Convert.ToInt32(icout);
-            Int32 sNumber = Convert.ToInt32(inumber);
-            Int32 suserID = Convert.ToInt32(iuserID);
+            // Read back as the Int32 that GetPackageData wrote; a set high bit gives a negative value.
+            Int32 sSerial = unchecked((Int32)icout);
+            Int32 sNumber = unchecked((Int32)inumber);
+            Int32 suserID = unchecked((Int32)iuserID);
             UInt16 check = CRC_16(Data);
             if (((byte)(check / 256)) == crc[0]
                 && ((byte)(check % 256)) == crc[1])

@@ -89,6 +89,7 @@ namespace Service
             }
             catch (Exception ex)
             {
+                Console.WriteLine(ex);
             }
         }       
         #region 【创建、登录、退出、接收回调、发送数据线程】
@@ -496,6 +497,10 @@ namespace Service
 
             if (user.State == 1)
             {
+                if (SocketClient.TimeHeartbeat != null)
+                {
+                    SocketClient.TimeHeartbeat.Stop();
+                }
                 SocketClient.TimeHeartbeat = new System.Timers.Timer();
                 SocketClient.TimeHeartbeat.Elapsed += new System.Timers.ElapsedEventHandler(SocketClient.OnHeartbeatEvent);           // 架设计时器回调事件
                 SocketClient.TimeHeartbeat.Interval = 60000;   // 1分钟                                             
