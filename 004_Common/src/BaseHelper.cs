@@ -26,6 +26,7 @@ namespace Common
                 }
                 catch
                 {
+                    R_local.Close();
                     return false;
                 }
             }
@@ -38,6 +39,7 @@ namespace Common
                 }
                 catch
                 {
+                    R_local.Close();
                     return false;
                 }
             }
@@ -56,10 +58,11 @@ namespace Common
             }
             byte[] buff = new byte[2];
 
-            FileStream fstream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-            fstream.Seek(-2, SeekOrigin.End);
-            fstream.Read(buff, 0, 2);
-            fstream.Close();
+            using (FileStream fstream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
+            {
+                fstream.Seek(-2, SeekOrigin.End);
+                fstream.Read(buff, 0, 2);
+            }
 
             if (Encoding.UTF8.GetString(buff) == "jc")
             {
@@ -256,8 +259,8 @@ namespace Common
                         string path = Path.GetDirectoryName(destFileName);
                         string fileName = Path.GetFileName(destFileName);
 
-                        string fileN = fileName.Substring(0, fileName.LastIndexOf("."));
-                        string fells = fileName.Substring(fileN.Length);
+                        string fileN = Path.GetFileNameWithoutExtension(fileName);
+                        string fells = Path.GetExtension(fileName);
                         string destFileNa = path + "\\" + fileN + "_" + i + fells;
                         if (File.Exists(destFileNa) == false)
                         {

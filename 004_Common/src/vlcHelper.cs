@@ -143,7 +143,7 @@ namespace Common
         private void SeekBackward()
         {
             double playTime = this.GetPlayTime() - 5;
-            if (playTime > this.GetPlayTime())
+            if (playTime < 0)
             {
                 playTime = 0f;
             }
