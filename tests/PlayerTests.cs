@@ -258,9 +258,14 @@ namespace Tests
                 Drop(p, dir + "lesson.jc");
                 Assert.True(p.WaitForBox("您可能没有该视频的播放权限，或者视频文件不完整，建议您登陆试试！"));
                 Assert.False(p.Get<bool>("load"));
+                // too short to hold its key: reported, and the next file may open
+                File.WriteAllText(dir + "short.jc", "short");
+                Drop(p, dir + "short.jc");
+                Assert.True(p.WaitForBox("播放视频异常"));
+                Assert.False(p.Get<bool>("load"));
                 Assert.NotEqual(3, Vlc(p).State());
                 Assert.False(File.Exists(p.Folder + "plugins/sodb/libaccess_smb.dll"));
-                Assert.Equal(3, p.Boxes.Count);
+                Assert.Equal(4, p.Boxes.Count);
             }
         }
 

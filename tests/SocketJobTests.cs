@@ -25,7 +25,6 @@ namespace Tests
             return new ProgramHarness(folder =>
             {
                 SysXml.setSocketType(folder, "0");
-                Directory.CreateDirectory(folder + "plugins/media_library");
                 if (prepare != null) prepare(folder);
             });
         }
@@ -205,12 +204,23 @@ namespace Tests
             using (var p = Start())
             {
                 SignIn(p, "student", "student123");
+                // two notices: the second opens five seconds after the first, and meanwhile the window runs
+                File.WriteAllText(s.Data + "popnews.xml", File.ReadAllText(s.Data + "popnews.xml").Replace("</item>", "</item><item><title>二</title><news>二</news><newsurl/></item>"));
                 var seen = new List<string>();
-                p.OnDialog = f => { seen.Add(f.GetType().Name); return false; };
+                var notices = new HashSet<Form>();
+                int open = 0;
+                p.OnDialog = f =>
+                {
+                    seen.Add(f.GetType().Name);
+                    if (f is CYDARA.SocketFrm.PopNews && notices.Add(f) && notices.Count == 1)
+                        foreach (Form o in Application.OpenForms) if (o is CYDARA.SocketFrm.PopNews) open++;
+                    return false;
+                };
                 // the third heartbeat asks for the news; the timer's interval is a minute
                 MethodInfo beat = typeof(SocketServer).GetMethod("OnHeartbeatEvent", All);
                 for (int i = 0; i < 3; i++) beat.Invoke(p.Get<SocketServer>("socketServer"), new object[] { null, null });
-                Assert.True(p.WaitFor(() => seen.Contains("PopNews") && seen.Contains("NewsFrm"), 30000));
+                Assert.True(p.WaitFor(() => notices.Count == 2 && seen.Contains("NewsFrm"), 30000));
+                Assert.Equal(1, open);
                 Assert.Contains("您的留言已经收到", File.ReadAllText(p.Folder + "data/info.db"));
             }
         }

@@ -788,11 +788,16 @@ namespace CYDARA
             playerPanel.Update();
             btnMsgBox.Visible = true;
             btnOpenPictureBox.Visible = false;
-            // The current picture is loaded lazily, starting at number "0". If getPicture returns
-            // null, the ID access below throws.
+            // The current picture is loaded lazily, starting at number "0". Without a stored
+            // picture isShow puts the logo and the open button back.
             if (picXMl == null)
             {
                 picXMl = getPicture(Program.path, "0");
+                if (picXMl == null)
+                {
+                    isShow();
+                    return;
+                }
                 // pic.db was fetched after start, so its picture and count are read now
                 btnMsgBox.Load(picXMl.ImageURL);
                 intipicSum(Program.path);
@@ -823,9 +828,7 @@ namespace CYDARA
         /// <returns></returns>
         public DBUtil.PicXML getPicture(string path, string order)
         {
-            // The check uses the "data" folder, but the folder created is plugins\media_library,
-            // so the check and the created directory differ.
-            if (!System.IO.Directory.Exists(path + "data"))      //判断目录下是否包括data目录，如果不包括创建media_library目录
+            if (!System.IO.Directory.Exists(path + "plugins\\media_library"))      //判断目录下是否包括media_library目录，如果不包括创建media_library目录
             {
                 System.IO.Directory.CreateDirectory(path + "plugins\\media_library");
             }
@@ -864,9 +867,13 @@ namespace CYDARA
             if (picXMl != null)
             {
                 int current = picXMl.ID;
-                // After stepping back, ImageURL is read without a null check. A gap in the
-                // numbering therefore throws inside this handler.
+                // A gap in the numbering leaves no picture, and isShow puts the logo back.
                 picXMl = getPicture(Program.path, (current - 1).ToString());
+                if (picXMl == null)
+                {
+                    isShow();
+                    return;
+                }
                 btnMsgBox.Load(picXMl.ImageURL);
                 btnMsgBox.Update();
                 btnNext.Visible = true;

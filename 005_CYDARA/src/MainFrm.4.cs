@@ -17,11 +17,7 @@ namespace CYDARA
         //初始化广告数量
         private void intipicSum(string path)
         {
-            // The existence check tests the "data" folder, but the folder created is
-            // "plugins\media_library". So when "data" is missing this runs on every call, and when
-            // "data" exists the media library folder is not created here. CreateDirectory does
-            // nothing if the folder already exists.
-            if (!Directory.Exists(path + "data"))
+            if (!Directory.Exists(path + "plugins\\media_library"))
             {
                 Directory.CreateDirectory(path + "plugins\\media_library");
             }

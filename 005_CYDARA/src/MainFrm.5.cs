@@ -199,9 +199,17 @@ namespace CYDARA
                     this.pnlLog.Visible = false;
                     this.playerPanel.Visible = false;
                     MplayerEvent function = new MplayerEvent(this.AsyncMplayer);
-                    // The result and callback are ignored. Completion is reported only through
-                    // Player, and nothing calls EndInvoke.
-                    IAsyncResult result = function.BeginInvoke(FilePath, null, function);
+                    // Completion is reported through Player. A failure that escapes AsyncMplayer
+                    // (a file too short to read its key) is reported the same way, which clears load.
+                    IAsyncResult result = function.BeginInvoke(FilePath, ar =>
+                    {
+                        try { function.EndInvoke(ar); }
+                        catch (Exception ex)
+                        {
+                            DBUtil.LogXml.Insert(Program.path, "播放视频异常", ex.ToString());
+                            this.Player(-1, "播放视频异常", FilePath);
+                        }
+                    }, function);
                 }
             }
             catch (Exception ex)
@@ -262,12 +270,13 @@ namespace CYDARA
             if (!File.Exists(filePath))
                 return "-1";
             byte[] tmp=new byte[2];
-            FileStream filestream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-            // Seeking to -2 from the end throws on a file shorter than two bytes. The caller's
-            // catch then reports a playback error.
-            filestream.Seek(-2, SeekOrigin.End);
-            filestream.Read(tmp, 0, 2);
-            filestream.Close();
+            // Seeking to -2 from the end throws on a file shorter than two bytes. Mstart's
+            // callback then reports a playback error.
+            using (FileStream filestream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
+            {
+                filestream.Seek(-2, SeekOrigin.End);
+                filestream.Read(tmp, 0, 2);
+            }
             if (Encoding.UTF8.GetString(tmp) == "jc")
             {
                 Type = 1;
@@ -293,12 +302,15 @@ namespace CYDARA
             else
             {
                 byte[] tmp2=new byte[32];
-                FileStream filestream2 = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-                // A file shorter than 32 bytes makes this seek throw. Read can also return fewer
-                // than 32 bytes, and the count in i is never checked, so unfilled slots stay zero.
-                filestream2.Seek(-32, SeekOrigin.End);
-                int i=filestream2.Read(tmp2, 0, 32);
-                filestream2.Close();
+                int i;
+                // A file shorter than 32 bytes makes this seek throw, reported the same way.
+                // Read can also return fewer than 32 bytes, and the count in i is never checked,
+                // so unfilled slots stay zero.
+                using (FileStream filestream2 = new FileStream(filePath, FileMode.Open, FileAccess.Read))
+                {
+                    filestream2.Seek(-32, SeekOrigin.End);
+                    i=filestream2.Read(tmp2, 0, 32);
+                }
                 string a = "[a-fA-F0-9]{32,32}";
                 Regex regex = new Regex(a);
                 // IsMatch only needs 32 hex digits somewhere in the decoded text. The same decoded

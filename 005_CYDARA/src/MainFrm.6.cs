@@ -929,7 +929,7 @@ namespace CYDARA
             }
         }
 
-        private void PopNewsInfo(object sender, ReceiveEventArgs e)
+        private async void PopNewsInfo(object sender, ReceiveEventArgs e)
         {
             if (e.Title == "接收结束")  //显示广播消息界面
             {
@@ -950,15 +950,14 @@ namespace CYDARA
                         for (int n = 0; n < value.Count; n++)
                         {
                             // Each notice gets its index n, and the next window opens five seconds
-                            // later. The sleep runs on the UI thread, so the main form does not
-                            // respond until every notice is shown.
+                            // later. The wait is awaited, so the UI thread keeps running meanwhile.
                             PopNews new_form = new PopNews(value[n], n);
 
                             new_form.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
                             new_form.ShowInTaskbar = false;
                             new_form.TopMost = true;
                             new_form.Show();
-                            System.Threading.Thread.Sleep(5000);
+                            await System.Threading.Tasks.Task.Delay(5000);
                         }
                     }
                 }
