@@ -48,6 +48,36 @@ namespace Tests
             Assert.Single(((Panel)tv.Controls["PanelButton"]).Controls);
         }
 
+        [Fact]
+        public void PlaylistTreeDeletesAGroupWithItsChildren()
+        {
+            var tv = new UserTreeView();
+            tv.initialize(new UserTreeNode { ID = 1, Name = "a.mp4", RootNode = true }, 0);
+            tv.Insert(new UserTreeNode { ID = 2, Name = "课程", RootNode = true, ChildNode = true });
+            tv.Insert(new UserTreeNode { ID = 3, Name = "c.mp4", ParentID = 2 });
+            tv.Insert(new UserTreeNode { ID = 4, Name = "d.mp4", ParentID = 2 });
+            tv.Insert(new UserTreeNode { ID = 5, Name = "收起", RootNode = true, ChildNode = true });
+            tv.Insert(new UserTreeNode { ID = 6, Name = "e.mp4", ParentID = 5 });
+            tv.Insert(new UserTreeNode { ID = 7, Name = "f.mp4", ParentID = 5 });
+            tv.Insert(new UserTreeNode { ID = 8, Name = "g.mp4", RootNode = true });
+            Row(tv, 5).PerformClick();   // folds group 5, so row 8 moves up to 120
+            tv.Modify(3);                // child 3 plays, child 4 is selected
+            Row(tv, 4).PerformClick();
+
+            // an open group takes its three rows with it, a folded one only its own
+            tv.Delete(2);
+            Assert.Equal(new[] { 24, 48 }, new[] { Row(tv, 5).Top, Row(tv, 8).Top });
+            tv.Delete(5);
+            Assert.Equal(24, Row(tv, 8).Top);
+            // the selected and the playing child went with the group
+            Row(tv, 1).PerformClick();
+            tv.Modify(8);
+
+            Button gone = Row(tv, 8);
+            tv.Delete();
+            Assert.True(gone.IsDisposed);
+        }
+
         class Bar : UserScrollBar
         {
             public void Mouse(int down, int move, int up)

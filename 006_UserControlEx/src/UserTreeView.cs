@@ -652,6 +652,10 @@ namespace UserControlEx
             // button.
             ClickID = 0;
             DoubleID = 0;
+            // The buttons are disposed and dropped from the tooltip, so a reloaded list does not
+            // keep the old ones alive.
+            Tip.RemoveAll();
+            while (this.PanelButton.Controls.Count > 0) { this.PanelButton.Controls[0].Dispose(); }
             this.PanelButton.Controls.Clear();
             dictionary.Clear();
         }
@@ -661,6 +665,13 @@ namespace UserControlEx
             // Keys are copied first because entries are removed inside the loop, and removing from
             // a Dictionary while enumerating it throws.
             List<int> list = new List<int>(dictionary.Keys);
+            // Rows that go and were shown: the entry, and its children unless it is folded. A
+            // child hidden in a folded group frees no row.
+            int rows = 0;
+            foreach (UserTreeNode node in dictionary.Values)
+            {
+                if ((node.ID == ID || node.ParentID == ID) && (node.RootNode || !dictionary[node.ParentID].Fold)) { rows++; }
+            }
             for (int i = 0; i < list.Count; i++)
             {
                 UserTreeNode _TreeNode = dictionary[list[i]];
@@ -679,16 +690,16 @@ namespace UserControlEx
                     this.PanelButton.Controls.Remove(button_Del);
                 }
                 Button button_Del1 = (Button)this.PanelButton.Controls["button" + list[i]];
-                // Each remaining entry with a higher ID moves up one row height, 24.
+                // Each remaining entry with a higher ID moves up one row height, 24, per row gone.
                 if (list[i] > ID && button_Del1 != null)
                 {
-                    button_Del1.Location = new System.Drawing.Point(0, button_Del1.Location.Y - 24);
+                    button_Del1.Location = new System.Drawing.Point(0, button_Del1.Location.Y - 24 * rows);
                 }
             }
-            // Clears the stored selected and playing IDs, so later handlers do not look up buttons
-            // that are gone.
-            if (ClickID == ID) { ClickID = 0; }
-            if (DoubleID == ID) { DoubleID = 0; }
+            // Clears the stored selected and playing IDs when their entry went, a child of the
+            // deleted group included, so later handlers do not look up buttons that are gone.
+            if (!dictionary.ContainsKey(ClickID)) { ClickID = 0; }
+            if (!dictionary.ContainsKey(DoubleID)) { DoubleID = 0; }
         }
        /// <summary>
        /// Gives the Y for a new row from the entry with the previous ID, so IDs must run without
