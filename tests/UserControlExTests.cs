@@ -78,6 +78,60 @@ namespace Tests
             Assert.True(gone.IsDisposed);
         }
 
+        [Fact]
+        public void SliderBarShowsItsHandleWhereTheValueIs()
+        {
+            var form = new Form { ClientSize = new Size(640, 40) };
+            // sizes set again, as Mono's font scaling widens these bars when they are made
+            var bar = new UserSliderBar { SliderColor = Color.Red, Size = new Size(620, 10) };
+            form.Controls.Add(bar);
+            form.Show();
+            bar.SlierImage = new Bitmap(13, 10);   // 620 wide less the 13 px handle: a 607 px track
+            Control handle = bar.Controls["btnMobile"];
+            Assert.True(handle.Visible);
+            bar.CurrentValue = 10;
+            Assert.Equal(607, handle.Left);
+            bar.Width = 320;
+            Assert.Equal(307, handle.Left);
+            Application.DoEvents();
+
+            // a lower value leaves no part of the wider fill
+            bar.CurrentValue = 2;
+            Application.DoEvents();
+            var shot = new Bitmap(1, 1);
+            using (Graphics g = Graphics.FromImage(shot))
+                g.CopyFromScreen(bar.PointToScreen(new Point(200, 4)), Point.Empty, shot.Size);
+            Assert.NotEqual(Color.Red.ToArgb(), shot.GetPixel(0, 0).ToArgb());
+
+            bar.CurrentSetRange(5, 10);
+            bar.CurrentValue = 5;
+            Assert.Equal(0, handle.Left);
+            form.Dispose();
+        }
+
+        class Track : UserTrackBar
+        {
+            public void Press(int x)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+            }
+        }
+
+        [Fact]
+        public void TrackBarKeepsToItsRange()
+        {
+            // 106 wide less the 13 px thumb: a 93 px track, a pixel a step from 10 to 103
+            var bar = new Track { Width = 106 };
+            bar.CurrentSetRange(10, 103);
+            bar.Press(0);
+            Assert.Equal(10, bar.CurrentValue);
+            bar.Press(46);
+            Assert.Equal(56, bar.CurrentValue);
+            bar.CurrentValue = 10;
+            Assert.Equal(0, bar.Controls["btnMobile"].Left);
+        }
+
         class Bar : UserScrollBar
         {
             public void Mouse(int down, int move, int up)

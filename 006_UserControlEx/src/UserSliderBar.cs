@@ -7,7 +7,8 @@ namespace UserControlEx
 {
     /// <summary>
     /// Slider whose value comes from the handle's left edge. The filled track is painted straight
-    /// onto the control, from x=1 to three pixels before the handle, seven pixels high.
+    /// onto the control, from x=1 to three pixels before the handle, seven pixels high, over the
+    /// background painted afresh.
     /// </summary>
     public class UserSliderBar : UserControl
     {
@@ -44,26 +45,28 @@ namespace UserControlEx
                 return;
             if (newLocation > this.Width - btnMobile.Width)
                 return;
-            // Example: Width 620 leaves 607 pixels, so with maximum 10 a position of 300 maps to
+            // Example: Width 620 leaves 607 pixels, so with range 0..10 a position of 300 maps to
             // 10 / 607 * 300 = 4.94, rounded to 5.
             double size = this.Width - 13;
-            double block = maximum / size;
-            double changeValue = block * Convert.ToDouble(newLocation);
+            double block = (maximum - minimum) / size;
+            double changeValue = minimum + block * Convert.ToDouble(newLocation);
             _cValue = Convert.ToInt32(changeValue);            
             btnMobile.Left = newLocation;
             Graphics g = this.CreateGraphics();                        
+            InvokePaintBackground(this, new PaintEventArgs(g, this.ClientRectangle));
             SolidBrush sb = new SolidBrush(sliderColor);            
             g.FillRectangle(sb, 1, 1, newLocation - 3, 7);
             g.DrawPath(new Pen(sliderColor), CreateRoundedRectanglePath(new Rectangle(1, 1, newLocation-3, 7), 3));
         }
         private void DrawSilderBar()
         {
-            // This maps the value back to a position over the full width. Example: Width 620,
-            // maximum 10 and value 5 put the handle at 5 / (10 / 620) = 310.
-            double width = this.Width;
-            double block = maximum / width;
-            double buttonLeft = _cValue / block;
-            // A zero or negative result pins the handle at the left edge.
+            // This maps the value back to a position the way a drag does, over the width less 13.
+            // Example: Width 620, range 0..10 and value 5 put the handle at 5 / (10 / 607) = 303.5,
+            // placed at 304.
+            double width = this.Width - 13;
+            double block = (maximum - minimum) / width;
+            double buttonLeft = (_cValue - minimum) / block;
+            // A value at or below the minimum pins the handle at the left edge.
             if (buttonLeft > 0)
             {
                 btnMobile.Left = Convert.ToInt32(buttonLeft);
@@ -74,6 +77,7 @@ namespace UserControlEx
                 btnMobile.Left = 0;
             }
             Graphics g = this.CreateGraphics();            
+            InvokePaintBackground(this, new PaintEventArgs(g, this.ClientRectangle));
             SolidBrush sb = new SolidBrush(sliderColor);            
             g.FillRectangle(sb, 1, 1, Convert.ToInt32(buttonLeft) - 3, 7);
             g.DrawPath(new Pen(sliderColor), CreateRoundedRectanglePath(new Rectangle(1, 1, Convert.ToInt32(buttonLeft) - 3, 7), 3));
@@ -88,8 +92,10 @@ namespace UserControlEx
             set
             {
                 btnMobile.Image = value;                
-                // A null image clears the picture but keeps the handle's last size and position.
+                // A null image clears the picture but keeps the handle's last size, position and
+                // visibility; an image shows the handle.
                 if (value == null) return;
+                btnMobile.Visible = true;
                 btnMobile.Width = value.Width; 
                 btnMobile.Height = value.Height;                               
                 // Centres the handle vertically. An image taller than the control gives a negative
@@ -212,6 +218,10 @@ namespace UserControlEx
             this.Controls.Add(this.btnMobile);
             this.Name = "Userbar";
             this.Size = new System.Drawing.Size(620, 10);
+            // The mouse handlers stay unattached: the batch licence dialog shows this bar as a
+            // timed progress bar and ends only when the value reaches the maximum.
+            this.SizeChanged += new System.EventHandler(this.UserSilder_SizeChanged);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.panelBorder_Paint);
             this.ResumeLayout(false);
         }
     }

@@ -127,11 +127,11 @@ namespace UserControlEx
 			//计算当前鼠标位置
 			double tempLength =this.Width - 13;
 			//比例尺
-			double l = maximum / tempLength;
+			double l = (maximum - minimum) / tempLength;
 			//相对最大值
-			double aValue = l * Convert.ToDouble(thisLeft);
+			double aValue = minimum + l * Convert.ToDouble(thisLeft);
 			// Convert.ToInt32 rounds to nearest, halves to even. With Width 106 the track is 93
-			// px, so at maximum 10 and thisLeft 46 the value is 4.946, stored as 5.
+			// px, so at range 0..10 and thisLeft 46 the value is 4.946, stored as 5.
 			_cValue = Convert.ToInt32(aValue);
 			btnMobile.Left = thisLeft;
 
@@ -140,6 +140,8 @@ namespace UserControlEx
 			g.Clear(Color.FromArgb(54,54,54));
 			SolidBrush rb = new SolidBrush(sliderColor); 
 			g.FillRectangle(rb, 0, 0, thisLeft, panelBorder.Height);
+			rb.Dispose();
+			g.Dispose();
 			//触发事件
 			OnSilder(true);
 		}
@@ -148,11 +150,11 @@ namespace UserControlEx
 		{
 			double tempLength = this.Width - 13;
 			//比例尺
-			double l =  maximum / tempLength;
-			// This is the inverse of the drag mapping: value 5 on a 93 px track gives 46.5, placed
-			// at 46 because halves round to even.
-			double xLength = _cValue / l;
-			// Zero or negative values pin the thumb to the left edge.
+			double l =  (maximum - minimum) / tempLength;
+			// This is the inverse of the drag mapping: value 5 of 0..10 on a 93 px track gives 46.5,
+			// placed at 46 because halves round to even.
+			double xLength = (_cValue - minimum) / l;
+			// Values at or below the minimum pin the thumb to the left edge.
 			if (xLength > 0)
 			{
 				btnMobile.Left = Convert.ToInt32(xLength);
@@ -168,6 +170,8 @@ namespace UserControlEx
 			g.Clear(Color.FromArgb(54, 54, 54));
 			SolidBrush rb = new SolidBrush(sliderColor); 
 			g.FillRectangle(rb, 0, 0, Convert.ToInt32(xLength), panelBorder.Height);
+			rb.Dispose();
+			g.Dispose();
 		}
 
 		[Browsable(true)]
@@ -262,6 +266,8 @@ namespace UserControlEx
 			g.Clear(Color.FromArgb(54, 54, 54));
 			SolidBrush rb = new SolidBrush(sliderColor);
 			g.FillRectangle(rb, 0, 0, btnMobile.Left, panelBorder.Height);
+			rb.Dispose();
+			g.Dispose();
 		}
 	}
 }
