@@ -132,6 +132,15 @@ namespace Tests
             Assert.Equal(0, bar.Controls["btnMobile"].Left);
         }
 
+        [Fact]
+        public void LabelShowsNothingForAnEmptyText()
+        {
+            var label = new UserLabel();
+            label.OnText("");
+            using (Graphics g = Graphics.FromImage(new Bitmap(1, 1)))
+                Assert.True(label.Region.IsEmpty(g));
+        }
+
         class Bar : UserScrollBar
         {
             public void Mouse(int down, int move, int up)

@@ -32,14 +32,21 @@ namespace UserControlEx
         {
             Image image = CreateImages(Text, "");
             this.Size = new System.Drawing.Size(image.Width, image.Height);
+            // The label owns the image and region of the text before, so they are disposed once
+            // replaced.
+            Image oldImage = this.Image;
             this.Image = image;
+            if (oldImage != null) { oldImage.Dispose(); }
             // The cast holds because CreateImages always returns a Bitmap.
             Bitmap bitmap = (Bitmap)image;
             GraphicsPath path = CalculateGraphicsPath(bitmap);
             // Only the drawn character pixels stay visible; the black background falls outside the
             // region.
             Region region = new Region(path);
+            path.Dispose();
+            Region oldRegion = this.Region;
             this.Region = region;
+            if (oldRegion != null) { oldRegion.Dispose(); }
         }
 
         #region  //创建图片
@@ -51,8 +58,8 @@ namespace UserControlEx
                 distance = 5;
             }
             // Width is 13 pixels per character (18 with type "ch"), e.g. 4 characters give 52
-            // pixels; an empty string gives width 0, and the Bitmap constructor rejects that.
-            int image_width = checkCode.Length * (13 + distance);
+            // pixels; an empty string gets width 1, as the Bitmap constructor rejects 0.
+            int image_width = System.Math.Max(1, checkCode.Length * (13 + distance));
             int image_height = 22;
             Bitmap image = new Bitmap(image_width, image_height);               //创建图片背景  
 
@@ -74,9 +81,13 @@ namespace UserControlEx
                 int ii3 = 7 * i;
                 string l = checkCode.Substring(i, 1);
                 graphic.DrawString(l, f, b, ii3, ii);
+                f.Dispose();
+                b.Dispose();
             }
 
-            graphic.DrawRectangle(new Pen(Color.Black, 0F), -1, -1, image.Width + 1, image.Height + 1);
+            using (Pen pen = new Pen(Color.Black, 0F))
+                graphic.DrawRectangle(pen, -1, -1, image.Width + 1, image.Height + 1);
+            graphic.Dispose();
 
 
             return image;
