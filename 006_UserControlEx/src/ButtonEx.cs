@@ -2,7 +2,8 @@ using System.Windows.Forms;
 
 namespace UserControlEx {
 	class ButtonEx : Button {
-		private int previousClick = SystemInformation.DoubleClickTime;
+		// Older than a double-click gap at creation, whatever the tick count, so the first click is single.
+		private int previousClick = System.Environment.TickCount - SystemInformation.DoubleClickTime - 1;
 		public new event System.EventHandler DoubleClick;
 
 		protected override void OnClick(System.EventArgs e) {

@@ -6,7 +6,8 @@ namespace UserControlEx
 {
     public class UserButton : Button
     {
-        private int previousClick = SystemInformation.DoubleClickTime;
+        // Older than a double-click gap at creation, whatever the tick count, so the first click is single.
+        private int previousClick = Environment.TickCount - SystemInformation.DoubleClickTime - 1;
 
         public event EventHandler DoubleClick;
 

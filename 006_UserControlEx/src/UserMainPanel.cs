@@ -38,10 +38,10 @@ namespace UserControlEx
             this.components = new System.ComponentModel.Container();
         }
         /// <summary>
-        /// Starting at DoubleClickTime makes the first press compare against an older tick count,
-        /// so it is not taken as a double click unless the system has only just started.
+        /// Starting a double-click gap before creation makes the first press compare against an
+        /// older tick count, so it is not taken as a double click, whatever the tick count.
         /// </summary>
-        int previousClick = SystemInformation.DoubleClickTime;
+        int previousClick = System.Environment.TickCount - SystemInformation.DoubleClickTime - 1;
         EventHandler doubleClickHandler;
         int X;
         int Y;

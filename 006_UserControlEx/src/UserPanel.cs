@@ -43,7 +43,7 @@ namespace UserControlEx {
 
 		public event  EventHandler DoubleClick;
 
-		int previousClick = SystemInformation.DoubleClickTime;
+		int previousClick = System.Environment.TickCount - SystemInformation.DoubleClickTime - 1;
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			int i = System.Environment.TickCount; 
