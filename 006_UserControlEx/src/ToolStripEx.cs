@@ -52,7 +52,10 @@ namespace UserControlEx
 
             // Width and height minus 1 keep the right and bottom edges inside the control; a pen
             // width of 0 draws one pixel wide.
-            e.Graphics.DrawPath(borderPen, CreateRoundedRectanglePath(new Rectangle(0, 0, toolStrip.Width - 1, toolStrip.Height - 1), 1));
+            using (GraphicsPath path = CreateRoundedRectanglePath(new Rectangle(0, 0, toolStrip.Width - 1, toolStrip.Height - 1), 1))
+                e.Graphics.DrawPath(borderPen, path);
+            backBrush.Dispose();
+            borderPen.Dispose();
         }
 
         protected override void OnRenderImageMargin(ToolStripRenderEventArgs e)
@@ -83,7 +86,8 @@ namespace UserControlEx
 
                 // The selection fill is inset 5 px on the left, 3 px on the right and 1 px top and
                 // bottom.
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(25, 25, 25)), new Rectangle(5, 1, e.Item.Width - 8, e.Item.Height - 2));
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(25, 25, 25)))
+                    e.Graphics.FillRectangle(brush, new Rectangle(5, 1, e.Item.Width - 8, e.Item.Height - 2));
             }
             else
             {

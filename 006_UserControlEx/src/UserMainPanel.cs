@@ -59,17 +59,18 @@ namespace UserControlEx
         }
         /// <summary>
         /// Each frame edge is built on its own bitmap and then drawn over the panel. The area
-        /// inside the edges is only cleared to BackColor.
+        /// inside the edges is only cleared to BackColor. Paint handlers run after the frame.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = this.CreateGraphics();
             g.Clear(this.BackColor);
-            g.DrawImage(DrawTitle(this.PointToScreen(new Point(0, 0)), new Point(0, 0)), 0, 0, this.Width, title_center.Height);
-            g.DrawImage(DrawLeft(this.PointToScreen(new Point(0, title_center.Height)), new Point(0, 0)), 0, title_center.Height, left.Width, this.Height);
-            g.DrawImage(DrawRight(this.PointToScreen(new Point(this.Width - right.Width, title_center.Height)), new Point(0, 0)), this.Width - right.Width, title_center.Height, right.Width, this.Height);
-            g.DrawImage(DrawBottom(this.PointToScreen(new Point(0, this.Height - bottom_left.Height)), new Point(0, 0)), 0, this.Height - bottom_left.Height, this.Width, bottom_left.Height);
+            using (Image img = DrawTitle(this.PointToScreen(new Point(0, 0)), new Point(0, 0))) g.DrawImage(img, 0, 0, this.Width, title_center.Height);
+            using (Image img = DrawLeft(this.PointToScreen(new Point(0, title_center.Height)), new Point(0, 0))) g.DrawImage(img, 0, title_center.Height, left.Width, this.Height);
+            using (Image img = DrawRight(this.PointToScreen(new Point(this.Width - right.Width, title_center.Height)), new Point(0, 0))) g.DrawImage(img, this.Width - right.Width, title_center.Height, right.Width, this.Height);
+            using (Image img = DrawBottom(this.PointToScreen(new Point(0, this.Height - bottom_left.Height)), new Point(0, 0))) g.DrawImage(img, 0, this.Height - bottom_left.Height, this.Width, bottom_left.Height);
             g.Dispose();
+            base.OnPaint(e);
         }
         private Image DrawTitle(Point px, Point px1)
         {
@@ -83,6 +84,7 @@ namespace UserControlEx
             // cap to the right edge, and the right cap is then drawn over its end.
             g.DrawImage(title_center, new Rectangle(title_left.Width, 0, this.Width - title_left.Width, title_center.Height), new Rectangle(0, 0, 1, title_left.Height), GraphicsUnit.Pixel);
             g.DrawImage(title_right, new Rectangle(this.Width - title_right.Width, 0, title_right.Width, title_right.Height), new Rectangle(0, 0, title_right.Width, title_right.Height), GraphicsUnit.Pixel);
+            g.Dispose();
             return img;
         }
         private Image DrawLeft(Point px, Point px1)
@@ -93,6 +95,7 @@ namespace UserControlEx
             // One pixel row of the edge image is stretched down the full panel height.
             g.DrawImage(left, new Rectangle(0, 0, left.Width, this.Height), new Rectangle(0, 0, left.Width, 1), GraphicsUnit.Pixel);
             g.DrawImage(left, new Rectangle(0, 0, left.Width, this.Height), new Rectangle(0, 0, left.Width, 1), GraphicsUnit.Pixel);
+            g.Dispose();
             return img;
         }
         private Image DrawRight(Point px, Point px1)
@@ -101,6 +104,7 @@ namespace UserControlEx
             Graphics g = Graphics.FromImage(img);
             g.CopyFromScreen(px, px1, new Size(right.Width, this.Height));
             g.DrawImage(right, new Rectangle(0, 0, right.Width, this.Height), new Rectangle(0, 0, right.Width, 1), GraphicsUnit.Pixel);
+            g.Dispose();
             return img;
         }
         private Image DrawBottom(Point px, Point px1)
@@ -108,11 +112,12 @@ namespace UserControlEx
             Bitmap img = new Bitmap(this.Width, bottom.Height);
             Graphics g = Graphics.FromImage(img);
             g.CopyFromScreen(px, px1, new Size(this.Width, bottom.Height));
-            g.DrawImage(bottom_left, new Rectangle(0, 0, bottom_left.Width, bottom_left.Height), new Rectangle(0, 0, 1, bottom_left.Height), GraphicsUnit.Pixel);
+            g.DrawImage(bottom_left, new Rectangle(0, 0, bottom_left.Width, bottom_left.Height), new Rectangle(0, 0, bottom_left.Width, bottom_left.Height), GraphicsUnit.Pixel);
             // The centre image fills the gap between the two corner images by stretching a
             // one-pixel column.
             g.DrawImage(bottom, new Rectangle(bottom_left.Width, 0, this.Width - bottom_left.Width - bottom_right.Width, bottom.Height), new Rectangle(0, 0, 1, bottom.Height), GraphicsUnit.Pixel);
-            g.DrawImage(bottom_right, new Rectangle(this.Width - bottom_right.Width, 0, bottom_right.Width, bottom_right.Height), new Rectangle(0, 0, 1, bottom_right.Height), GraphicsUnit.Pixel);
+            g.DrawImage(bottom_right, new Rectangle(this.Width - bottom_right.Width, 0, bottom_right.Width, bottom_right.Height), new Rectangle(0, 0, bottom_right.Width, bottom_right.Height), GraphicsUnit.Pixel);
+            g.Dispose();
             return img;
         }
 

@@ -89,6 +89,7 @@ namespace UserControlEx {
 			// because the panel draws over whatever lies beneath.
 			this.Visible = false;
 			this.Visible = true; 
+			base.OnLocationChanged(e);
 		} 
 
 		protected override CreateParams CreateParams { 
