@@ -48,6 +48,99 @@ namespace Tests
             Assert.Single(((Panel)tv.Controls["PanelButton"]).Controls);
         }
 
+        [Fact]
+        public void PlaylistTreeDeletesAGroupWithItsChildren()
+        {
+            var tv = new UserTreeView();
+            tv.initialize(new UserTreeNode { ID = 1, Name = "a.mp4", RootNode = true }, 0);
+            tv.Insert(new UserTreeNode { ID = 2, Name = "课程", RootNode = true, ChildNode = true });
+            tv.Insert(new UserTreeNode { ID = 3, Name = "c.mp4", ParentID = 2 });
+            tv.Insert(new UserTreeNode { ID = 4, Name = "d.mp4", ParentID = 2 });
+            tv.Insert(new UserTreeNode { ID = 5, Name = "收起", RootNode = true, ChildNode = true });
+            tv.Insert(new UserTreeNode { ID = 6, Name = "e.mp4", ParentID = 5 });
+            tv.Insert(new UserTreeNode { ID = 7, Name = "f.mp4", ParentID = 5 });
+            tv.Insert(new UserTreeNode { ID = 8, Name = "g.mp4", RootNode = true });
+            Row(tv, 5).PerformClick();   // folds group 5, so row 8 moves up to 120
+            tv.Modify(3);                // child 3 plays, child 4 is selected
+            Row(tv, 4).PerformClick();
+
+            // an open group takes its three rows with it, a folded one only its own
+            tv.Delete(2);
+            Assert.Equal(new[] { 24, 48 }, new[] { Row(tv, 5).Top, Row(tv, 8).Top });
+            tv.Delete(5);
+            Assert.Equal(24, Row(tv, 8).Top);
+            // the selected and the playing child went with the group
+            Row(tv, 1).PerformClick();
+            tv.Modify(8);
+
+            Button gone = Row(tv, 8);
+            tv.Delete();
+            Assert.True(gone.IsDisposed);
+        }
+
+        [Fact]
+        public void SliderBarShowsItsHandleWhereTheValueIs()
+        {
+            var form = new Form { ClientSize = new Size(640, 40) };
+            // sizes set again, as Mono's font scaling widens these bars when they are made
+            var bar = new UserSliderBar { SliderColor = Color.Red, Size = new Size(620, 10) };
+            form.Controls.Add(bar);
+            form.Show();
+            bar.SlierImage = new Bitmap(13, 10);   // 620 wide less the 13 px handle: a 607 px track
+            Control handle = bar.Controls["btnMobile"];
+            Assert.True(handle.Visible);
+            bar.CurrentValue = 10;
+            Assert.Equal(607, handle.Left);
+            bar.Width = 320;
+            Assert.Equal(307, handle.Left);
+            Application.DoEvents();
+
+            // a lower value leaves no part of the wider fill
+            bar.CurrentValue = 2;
+            Application.DoEvents();
+            var shot = new Bitmap(1, 1);
+            using (Graphics g = Graphics.FromImage(shot))
+                g.CopyFromScreen(bar.PointToScreen(new Point(200, 4)), Point.Empty, shot.Size);
+            Assert.NotEqual(Color.Red.ToArgb(), shot.GetPixel(0, 0).ToArgb());
+
+            bar.CurrentSetRange(5, 10);
+            bar.CurrentValue = 5;
+            Assert.Equal(0, handle.Left);
+            form.Dispose();
+        }
+
+        class Track : UserTrackBar
+        {
+            public void Press(int x)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+            }
+        }
+
+        [Fact]
+        public void TrackBarKeepsToItsRange()
+        {
+            // 106 wide less the 13 px thumb: a 93 px track, a pixel a step from 10 to 103
+            var bar = new Track { Width = 106 };
+            bar.CurrentSetRange(10, 103);
+            bar.Press(0);
+            Assert.Equal(10, bar.CurrentValue);
+            bar.Press(46);
+            Assert.Equal(56, bar.CurrentValue);
+            bar.CurrentValue = 10;
+            Assert.Equal(0, bar.Controls["btnMobile"].Left);
+        }
+
+        [Fact]
+        public void LabelShowsNothingForAnEmptyText()
+        {
+            var label = new UserLabel();
+            label.OnText("");
+            using (Graphics g = Graphics.FromImage(new Bitmap(1, 1)))
+                Assert.True(label.Region.IsEmpty(g));
+        }
+
         class Bar : UserScrollBar
         {
             public void Mouse(int down, int move, int up)

@@ -43,7 +43,7 @@ namespace UserControlEx {
 
 		public event  EventHandler DoubleClick;
 
-		int previousClick = SystemInformation.DoubleClickTime;
+		int previousClick = System.Environment.TickCount - SystemInformation.DoubleClickTime - 1;
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			int i = System.Environment.TickCount; 
@@ -89,6 +89,7 @@ namespace UserControlEx {
 			// because the panel draws over whatever lies beneath.
 			this.Visible = false;
 			this.Visible = true; 
+			base.OnLocationChanged(e);
 		} 
 
 		protected override CreateParams CreateParams { 
