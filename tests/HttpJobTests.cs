@@ -195,6 +195,12 @@ namespace Tests
                 Assert.True(p.WaitFor(() => msg.Visible));
                 Assert.Equal("批量授权失败，请重新下载！", msg.Text);
                 Assert.False(File.Exists(p.Folder + "data/code.db"));
+                // 确定 is back to download again, and the new try runs its own steps
+                Assert.True(ProgramHarness.Part<PictureBox>(perm, "btnSave").Visible);
+                ProgramHarness.Click(perm, "btnSave_Click");
+                Assert.False(msg.Visible);
+                Assert.True(p.WaitFor(() => msg.Visible));
+                Assert.Equal("批量授权失败，请重新下载！", msg.Text);
             }
         }
 

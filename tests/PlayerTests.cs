@@ -29,6 +29,10 @@ namespace Tests
                 Assert.True(p.WaitFor(() => p.Get<UserTreeView>("UserTv").Controls["PanelButton"].Controls.Count == 1));
                 Assert.Equal(30, p.Get<UserTrackBar>("UserSilderSound").CurrentValue);
                 Assert.Equal("音量(静音)", p.Get<ToolTip>("TtpVideo").GetToolTip(p.Get<PictureBox>("btnSound")));
+                // the third extra button has its own name (its images) and its own tooltip
+                PictureBox third = p.Get<PictureBox>("btnAddPic3");
+                Assert.Equal("btnAddPic3", third.Name);
+                Assert.Equal("3G", p.Get<ToolTip>("TtpVideo").GetToolTip(third));
                 Assert.Empty(p.Boxes);
             }
         }

@@ -209,11 +209,14 @@ namespace Tests
                 var seen = new List<string>();
                 var notices = new HashSet<Form>();
                 int open = 0;
+                string centred = null;
                 p.OnDialog = f =>
                 {
                     seen.Add(f.GetType().Name);
                     if (f is CYDARA.SocketFrm.PopNews && notices.Add(f) && notices.Count == 1)
                         foreach (Form o in Application.OpenForms) if (o is CYDARA.SocketFrm.PopNews) open++;
+                    // notices stand in the lower right corner, not in the middle of the screen
+                    if (f.Top < Screen.GetWorkingArea(f).Height / 2) centred = f.Name;
                     return false;
                 };
                 // the third heartbeat asks for the news; the timer's interval is a minute
@@ -221,6 +224,7 @@ namespace Tests
                 for (int i = 0; i < 3; i++) beat.Invoke(p.Get<SocketServer>("socketServer"), new object[] { null, null });
                 Assert.True(p.WaitFor(() => notices.Count == 2 && seen.Contains("NewsFrm"), 30000));
                 Assert.Equal(1, open);
+                Assert.Null(centred);
                 Assert.Contains("您的留言已经收到", File.ReadAllText(p.Folder + "data/info.db"));
             }
         }

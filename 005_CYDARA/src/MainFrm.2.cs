@@ -528,6 +528,7 @@ namespace CYDARA
             {
                 //转换为图片按钮类
                 System.Windows.Forms.PictureBox p = (System.Windows.Forms.PictureBox)sender;
+                System.Drawing.Image image = p.Image;
                 //影藏工具
                 if (p.Name == "btnHide")
                 {
@@ -620,6 +621,7 @@ namespace CYDARA
                     // "_2.png". If the file is missing, it is logged as a lost picture.
                     p.Image = System.Drawing.Image.FromFile(Program.path + "image\\" + p.Name + "_2.png");
                 }
+                if (image != null && image != p.Image) image.Dispose();
             }
             catch (System.Exception ex)
             {
@@ -636,6 +638,7 @@ namespace CYDARA
             {
                 //转换为图片按钮类
                 System.Windows.Forms.PictureBox p = (System.Windows.Forms.PictureBox)sender;
+                System.Drawing.Image image = p.Image;
                 //影藏工具
                 if (p.Name == "btnHide")
                 {
@@ -722,6 +725,7 @@ namespace CYDARA
                     // The default hover image is named after the button with the suffix "_2_.png".
                     p.Image = System.Drawing.Image.FromFile(Program.path + "image\\" + p.Name + "_2_.png");
                 }
+                if (image != null && image != p.Image) image.Dispose();
             }
             catch (System.Exception ex)
             {

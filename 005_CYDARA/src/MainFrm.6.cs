@@ -283,6 +283,7 @@ namespace CYDARA
                         lbltagB.Name = "lbltagB";
                         lbltagB.Size = new Size(45, 12);
                         lbltagB.TabIndex = 15;
+                        lbltagB.Text = "/";
                         lblRenew.AutoSize = true;
                         lblRenew.BackColor = Color.Transparent;
                         lblRenew.Cursor = System.Windows.Forms.Cursors.Hand;

@@ -179,6 +179,7 @@ namespace CYDARA
                         lbltagB.Name = "lbltagB";
                         lbltagB.Size = new System.Drawing.Size(45, 12);
                         lbltagB.TabIndex = 15;
+                        lbltagB.Text = "/";
                         //订购
                         // 
                         lblReney.AutoSize = true;
@@ -262,6 +263,7 @@ namespace CYDARA
                         lbltagA.Size = new System.Drawing.Size(45, 12);
                         lbltagA.TabIndex = 15;
                         lbltagA.Text = "/";
+                        panelRight.Controls.Add(lbltagA);
                     }
 
                     lblLogin.Text = "请登录";

@@ -313,7 +313,7 @@ namespace CYDARA
             this.btnAddPic3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
             this.btnAddPic3.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnAddPic3.Location = new System.Drawing.Point(102, 480);
-            this.btnAddPic3.Name = "btnAddPic2";
+            this.btnAddPic3.Name = "btnAddPic3";
             this.btnAddPic3.Size = new System.Drawing.Size(25, 23);
             this.btnAddPic3.TabIndex = 12;
             this.btnAddPic3.TabStop = false;
@@ -326,7 +326,7 @@ namespace CYDARA
             {
                 this.btnAddPic3.Image = Image.FromFile(Program.path + "image\\" + btnAddPic3.Name + ".png");
                 btnAddPic3.Visible = true;
-                string text = System.Configuration.ConfigurationManager.AppSettings["AddPicStr2"];
+                string text = System.Configuration.ConfigurationManager.AppSettings["AddPicStr3"];
                 this.TtpVideo.SetToolTip(this.btnAddPic3, text);
             }
             else

@@ -21,7 +21,7 @@ namespace CYDARA
         private Label lblTtp;
 
         /// <summary>
-        /// No text or caption. Save is moved to (263,139), Quit's slot.
+        /// No text or caption. Save is moved to (263,139), Quit's slot, and Quit is hidden.
         /// </summary>
         public MessageFrm()
         {
@@ -30,6 +30,7 @@ namespace CYDARA
             btnClose.Image = System.Drawing.Image.FromFile(Program.path + "image\\Message\\btnClose_1.png");
             btnSave.Image = System.Drawing.Image.FromFile(Program.path + "image\\Message\\btnSave_1.png");
             btnSave.Location = new System.Drawing.Point(263, 139);
+            btnQuit.Visible = false;
         }
         /// <summary>
         /// One-button form. Save moves to Quit's slot at (263,139) and Quit is hidden, leaving Yes
@@ -231,7 +232,9 @@ namespace CYDARA
         private void button_MouseLeave(object sender, EventArgs e)
         {
             PictureBox btn = (PictureBox)sender;
+            System.Drawing.Image image = btn.Image;
             btn.Image = System.Drawing.Image.FromFile(Program.path + "image\\Message\\" + btn.Name + "_1.png");
+            if (image != null) image.Dispose();
         }
 
         /// <summary>
@@ -241,7 +244,9 @@ namespace CYDARA
         private void button_MouseMove(object sender, MouseEventArgs e)
         {
             PictureBox btn = (PictureBox)sender;
+            System.Drawing.Image image = btn.Image;
             btn.Image = System.Drawing.Image.FromFile(Program.path + "image\\Message\\" + btn.Name + "_2.png");
+            if (image != null) image.Dispose();
         }
 
         /// <summary>

@@ -52,13 +52,17 @@ namespace CYDARA
             PictureBox pictureBox1 = (PictureBox)sender;
             // The file name comes from the control's Name, so renaming a button needs matching _1
             // and _2 images.
-            pictureBox1.Image = Image.FromFile(Program.path + "image\\SysWord\\" + pictureBox1.Name + "_1.png");
+            Image image = pictureBox1.Image;
+            pictureBox1.Image = Image.FromFile(Program.path + "image\\SysEval\\" + pictureBox1.Name + "_1.png");
+            if (image != null) image.Dispose();
         }
 
         private void button_MouseMove(object sender, MouseEventArgs e)
         {
             PictureBox pictureBox1 = (PictureBox)sender;
-            pictureBox1.Image = Image.FromFile(Program.path + "image\\SysWord\\" + pictureBox1.Name + "_2.png");
+            Image image = pictureBox1.Image;
+            pictureBox1.Image = Image.FromFile(Program.path + "image\\SysEval\\" + pictureBox1.Name + "_2.png");
+            if (image != null) image.Dispose();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

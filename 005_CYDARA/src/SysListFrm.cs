@@ -136,7 +136,9 @@ namespace CYDARA
         private void button_MouseLeave(object sender, EventArgs e)
         {
             PictureBox btn = (PictureBox)sender;
+            System.Drawing.Image image = btn.Image;
             btn.Image = System.Drawing.Image.FromFile(Program.path + "image\\SysList\\" + btn.Name + "_1.png");
+            if (image != null) image.Dispose();
         }
 
         /// <summary>
@@ -146,7 +148,9 @@ namespace CYDARA
         private void button_MouseMove(object sender, MouseEventArgs e)
         {
             PictureBox btn = (PictureBox)sender;
+            System.Drawing.Image image = btn.Image;
             btn.Image = System.Drawing.Image.FromFile(Program.path + "image\\SysList\\" + btn.Name + "_2.png");
+            if (image != null) image.Dispose();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -68,13 +68,17 @@ namespace CYDARA
             PictureBox pictureBox1 = (PictureBox)sender;
             // The file name comes from the control's Name, so renaming a control needs matching _1
             // and _2 images.
+            Image image = pictureBox1.Image;
             pictureBox1.Image = Image.FromFile(Program.path + "image\\SysNew\\" + pictureBox1.Name + "_1.png");
+            if (image != null) image.Dispose();
         }
 
         private void button_MouseMove(object sender, MouseEventArgs e)
         {
             PictureBox pictureBox1 = (PictureBox)sender;
+            Image image = pictureBox1.Image;
             pictureBox1.Image = Image.FromFile(Program.path + "image\\SysNew\\" + pictureBox1.Name + "_2.png");
+            if (image != null) image.Dispose();
         }
 
         #endregion

@@ -63,12 +63,16 @@ namespace CYDARA
         private void button_MouseLeave(object sender, EventArgs e)
         {
             PictureBox box = (PictureBox)sender;
+            Image image = box.Image;
             box.Image = Image.FromFile(Program.path + @"image\SysPerm\" + box.Name + "_1.png");
+            if (image != null) image.Dispose();
         }
         private void button_MouseMove(object sender, MouseEventArgs e)
         {
             PictureBox box = (PictureBox)sender;
+            Image image = box.Image;
             box.Image = Image.FromFile(Program.path + @"image\SysPerm\" + box.Name + "_2.png");
+            if (image != null) image.Dispose();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -377,13 +377,17 @@ namespace CYDARA
             // Images are found by control Name, so renaming a button needs matching "_1" and "_2"
             // image files.
             PictureBox btn = (PictureBox)sender;
+            Image image = btn.Image;
             btn.Image = Image.FromFile(Program.path + "image\\SysPerm\\" + btn.Name + "_1.png");
+            if (image != null) image.Dispose();
         }
 
         private void button_MouseMove(object sender, MouseEventArgs e)
         {
             PictureBox btn = (PictureBox)sender;
+            Image image = btn.Image;
             btn.Image = Image.FromFile(Program.path + "image\\SysPerm\\" + btn.Name + "_2.png");
+            if (image != null) image.Dispose();
         }
 
         private void btnAgree_Click(object sender, EventArgs e)
@@ -410,6 +414,10 @@ namespace CYDARA
             }
             else
             {
+                // A new try starts with the bar empty and the work not yet ended.
+                number = 0;
+                Downloadbar.CurrentValue = 0;
+                lblmsg.Visible = false;
                 Thread thread = new Thread(new ThreadStart(Batch));
                 thread.Start();
                 // The joining runs on a second worker so the UI thread never waits for the
@@ -492,6 +500,7 @@ namespace CYDARA
                         lblmsg.Visible = true;
                         lblurl.Visible = true;
                         lblurl.Text = "";
+                        btnSave.Visible = true;
                     }
                 }
                 else
@@ -503,6 +512,7 @@ namespace CYDARA
                     lblurl.Visible = true;
                     lblmsg.Text = "批量授权失败，请重新下载！";
                     lblurl.Text = "";
+                    btnSave.Visible = true;
                 }
             }
             else

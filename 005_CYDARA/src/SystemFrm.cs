@@ -257,13 +257,17 @@ namespace CYDARA
             PictureBox pictureBox = (PictureBox)sender;
             // The file name comes from the control Name, e.g. btnSave loads btnSave_1.png here and
             // btnSave_2.png on hover, so Names must match the image files.
+            Image image = pictureBox.Image;
             pictureBox.Image = Image.FromFile(Program.path + "image\\System\\" + pictureBox.Name + "_1.png");
+            if (image != null) image.Dispose();
         }
 
         private void button_MouseMove(object sender, MouseEventArgs e)
         {
             PictureBox pictureBox = (PictureBox)sender;
+            Image image = pictureBox.Image;
             pictureBox.Image = Image.FromFile(Program.path + "image\\System\\" + pictureBox.Name + "_2.png");
+            if (image != null) image.Dispose();
         }
 
         private void btnClose_Click(object sender, System.EventArgs e)
@@ -468,7 +472,7 @@ namespace CYDARA
 				System.EventHandler<SystemEventArgs> eventHandler = this.systemEventHandler;
 				if (eventHandler != null)
 				{
-					eventHandler(this.systemEventHandler, new SystemEventArgs(xml));
+					eventHandler(this, new SystemEventArgs(xml));
 				}
 			}
 			string a = SysXml.Text(Program.path);
@@ -504,6 +508,7 @@ namespace CYDARA
 			{
 				this.txtBrowse.Text = folderBrowserDialog.SelectedPath;
 			}
+			folderBrowserDialog.Dispose();
 		}
 
 		protected override void Dispose(bool disposing)

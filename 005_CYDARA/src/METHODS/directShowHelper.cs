@@ -114,8 +114,9 @@ namespace CYDARA.METHODS
         /// <param filepath="path">file path</param>
         public void PlayFile(string filePath,Panel type)
         {
-            // Each call builds a new graph; the previous graph's notify window and video owner are
-            // not cleared here.
+            // A graph still playing is stopped and released first (Stop runs CleanUp), so its
+            // notify window and video owner are cleared.
+            Stop();
             m_objFilterGraph = new FilgraphManagerClass();
 
             m_objFilterGraph.RenderFile(filePath);
@@ -173,8 +174,12 @@ namespace CYDARA.METHODS
         /// </summary>
         public void Pause()
         {
-            // Toggles the state: any state other than Paused, including None, is paused, and a
-            // paused graph is resumed.
+            // Toggles the state: a running graph is paused and a paused graph is resumed. In the
+            // None state nothing plays, and after Stop the interfaces are null, so nothing is done.
+            if (m_CurrentStatus == MediaStatus.None)
+            {
+                return;
+            }
             if (m_CurrentStatus != MediaStatus.Paused)
             {
                 m_objMediaControl.Pause();
@@ -214,6 +219,11 @@ namespace CYDARA.METHODS
         /// </summary>
         public double GetPlayTime()
         {
+            // Before PlayFile and after Stop there is no position interface and no time.
+            if (m_objMediaPosition == null)
+            {
+                return 0;
+            }
             return m_objMediaPosition.CurrentPosition;
         }
         /// <summary>
@@ -285,6 +295,10 @@ namespace CYDARA.METHODS
         /// <returns></returns>
         public double Duration()
         {
+            if (this.m_objMediaPosition == null)
+            {
+                return 0;
+            }
             return this.m_objMediaPosition.Duration;
         }
         /// <summary>

@@ -145,12 +145,16 @@ namespace CYDARA.SocketFrm
 
         private void button_MouseMove(object sender, MouseEventArgs e)
         {
+            Image image = picClose.Image;
             picClose.Image = Image.FromFile(Program.path + @"image\News\close_1.png");
+            if (image != null) image.Dispose();
         }
 
         private void button_MouseLeave(object sender, EventArgs e)
         {
+            Image image = picClose.Image;
             picClose.Image = Image.FromFile(Program.path + @"image\News\close_2.png");
+            if (image != null) image.Dispose();
         }
 
         private void picClose_Click(object sender, EventArgs e)
