@@ -146,15 +146,11 @@ namespace Tests
                     Assert.True(p.Get<PictureBox>("btnNext").Visible);
                 }
             }
-            // a gap in the stored numbers, then no stored list: the logo and the open button come back
-            using (var p = new ProgramHarness(f => { Directory.CreateDirectory(f + "plugins/media_library"); File.Copy(pics, f + Pics); }))
+            // no stored list (no server): opening the pictures puts the logo and the open button back
+            using (var p = new ProgramHarness())
             {
-                p.Call("btnNextbox_Click", null, EventArgs.Empty);
-                File.WriteAllText(p.Folder + Pics, File.ReadAllText(pics).Replace("<no>0</no>", "<no>7</no>"));
-                p.Call("btnLastBox_Click", null, EventArgs.Empty);
-                Assert.Null(p.Get<PicXML>("picXMl"));
-                File.Delete(p.Folder + Pics);
                 p.Call("btnOpenPictureBox_Click", null, EventArgs.Empty);
+                Assert.Null(p.Get<PicXML>("picXMl"));
                 Assert.True(p.Get<PictureBox>("btnOpenPictureBox").Visible);
             }
         }

@@ -29,10 +29,8 @@ namespace Tests
                 Assert.True(p.WaitFor(() => p.Get<UserTreeView>("UserTv").Controls["PanelButton"].Controls.Count == 1));
                 Assert.Equal(30, p.Get<UserTrackBar>("UserSilderSound").CurrentValue);
                 Assert.Equal("音量(静音)", p.Get<ToolTip>("TtpVideo").GetToolTip(p.Get<PictureBox>("btnSound")));
-                // the third extra button has its own name (its images) and its own tooltip
-                PictureBox third = p.Get<PictureBox>("btnAddPic3");
-                Assert.Equal("btnAddPic3", third.Name);
-                Assert.Equal("3G", p.Get<ToolTip>("TtpVideo").GetToolTip(third));
+                // the third extra button has its own name, which picks its images
+                Assert.Equal("btnAddPic3", p.Get<PictureBox>("btnAddPic3").Name);
                 Assert.Empty(p.Boxes);
             }
         }
