@@ -129,13 +129,13 @@ namespace Tests
                     Assert.True(p.Get<PictureBox>("btnOpenPictureBox").Visible);
                     p.Call("btnOpenPictureBox_Click", null, EventArgs.Empty);
                     Assert.NotNull(p.Get<PictureBox>("btnMsgBox").Image);
-                    Assert.Equal(0, p.Get<PicXML>("picXMl").ID);
+                    Assert.Equal(0, p.Get<PicXML>("currentPicture").ID);
                     p.Call("btnNextbox_Click", null, EventArgs.Empty);
-                    Assert.Equal(1, p.Get<PicXML>("picXMl").ID);
+                    Assert.Equal(1, p.Get<PicXML>("currentPicture").ID);
                     // the last picture has no next
                     Assert.False(p.Get<PictureBox>("btnNext").Visible);
                     p.Call("btnLastBox_Click", null, EventArgs.Empty);
-                    Assert.Equal(0, p.Get<PicXML>("picXMl").ID);
+                    Assert.Equal(0, p.Get<PicXML>("currentPicture").ID);
                     Assert.False(p.Get<PictureBox>("btnLastBox").Visible);
                     pics = p.Folder + Pics;
                 }
@@ -150,7 +150,7 @@ namespace Tests
             using (var p = new ProgramHarness())
             {
                 p.Call("btnOpenPictureBox_Click", null, EventArgs.Empty);
-                Assert.Null(p.Get<PicXML>("picXMl"));
+                Assert.Null(p.Get<PicXML>("currentPicture"));
                 Assert.True(p.Get<PictureBox>("btnOpenPictureBox").Visible);
             }
         }

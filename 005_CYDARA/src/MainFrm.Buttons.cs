@@ -780,8 +780,8 @@ namespace CYDARA
 
         private void btnMsgBox_Click(object sender, EventArgs e)
         {
-            if (picXMl != null)
-                System.Diagnostics.Process.Start(picXMl.URL);
+            if (currentPicture != null)
+                System.Diagnostics.Process.Start(currentPicture.URL);
         }
 
         private void btnOpenPictureBox_Click(object sender, EventArgs e)
@@ -794,25 +794,25 @@ namespace CYDARA
             btnOpenPictureBox.Visible = false;
             // The current picture is loaded lazily, starting at number "0". Without a stored
             // picture isShow puts the logo and the open button back.
-            if (picXMl == null)
+            if (currentPicture == null)
             {
-                picXMl = getPicture(Program.path, "0");
-                if (picXMl == null)
+                currentPicture = getPicture(Program.path, "0");
+                if (currentPicture == null)
                 {
                     isShow();
                     return;
                 }
                 // pic.db was fetched after start, so its picture and count are read now
-                btnMsgBox.Load(picXMl.ImageURL);
+                btnMsgBox.Load(currentPicture.ImageURL);
                 intipicSum(Program.path);
             }
             // Number 0 is the first picture and picSum - 1 the last. The arrows shown follow that
             // range.
-            if (0 == picXMl.ID)//第一张图片时，只显示下一张按钮
+            if (0 == currentPicture.ID)//第一张图片时，只显示下一张按钮
             {
                 btnNext.Visible = true;
             }
-            else if (picXMl.ID == picSum - 1)
+            else if (currentPicture.ID == picSum - 1)
             {
                 btnLastBox.Visible = true;
             }
@@ -868,17 +868,17 @@ namespace CYDARA
 
         private void btnLastBox_Click(object sender, EventArgs e)
         {
-            if (picXMl != null)
+            if (currentPicture != null)
             {
-                int current = picXMl.ID;
+                int current = currentPicture.ID;
                 // A gap in the numbering leaves no picture, and isShow puts the logo back.
-                picXMl = getPicture(Program.path, (current - 1).ToString());
-                if (picXMl == null)
+                currentPicture = getPicture(Program.path, (current - 1).ToString());
+                if (currentPicture == null)
                 {
                     isShow();
                     return;
                 }
-                btnMsgBox.Load(picXMl.ImageURL);
+                btnMsgBox.Load(currentPicture.ImageURL);
                 btnMsgBox.Update();
                 btnNext.Visible = true;
                 // Reaching number 0 hides the previous button, so the ID never goes below 0
@@ -896,10 +896,10 @@ namespace CYDARA
         {
             try
             {
-                // A null picXMl, or a missing next number, throws here and is handled by isShow.
-                int current = picXMl.ID;
-                picXMl = getPicture(Program.path, (current + 1).ToString());
-                btnMsgBox.Load(picXMl.ImageURL);
+                // A null currentPicture, or a missing next number, throws here and is handled by isShow.
+                int current = currentPicture.ID;
+                currentPicture = getPicture(Program.path, (current + 1).ToString());
+                btnMsgBox.Load(currentPicture.ImageURL);
                 btnMsgBox.Visible = true;
                 btnLastBox.Visible = true;
                 // Reaching picSum - 1 hides the next button, which keeps stepping inside the

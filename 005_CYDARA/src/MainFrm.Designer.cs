@@ -94,7 +94,7 @@ namespace CYDARA
             this.notifyIcon.MouseClick += new MouseEventHandler(notifyIcon_MouseClick);
             this.notifyIcon.Visible = false;
             
-            picXMl=getPicture(Program.path, "0"); 
+            currentPicture=getPicture(Program.path, "0"); 
             intipicSum(Program.path);
             this.mainPanel.Controls.Add(this.UserPic);
             this.mainPanel.Controls.Add(this.UserAudio);

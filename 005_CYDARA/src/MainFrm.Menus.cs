@@ -105,24 +105,24 @@ namespace CYDARA
         private void isShow()
         {
             //绘制背景图片
-            if (null != picXMl)
+            if (null != currentPicture)
             {
                 panelPlayer.Visible = true;
                 try
                 {
                     // An empty ImageURL means there is no promotional image, so the local logo is
                     // shown instead.
-                    if (picXMl.ImageURL != "")
+                    if (currentPicture.ImageURL != "")
                     {
-                        string pic = picXMl.ImageURL;
+                        string pic = currentPicture.ImageURL;
                         string url = isURL();
                         // The joined url is built but never used; the Load call below reads
-                        // picXMl.ImageURL directly.
+                        // currentPicture.ImageURL directly.
                         url = url + pic;
                         // Load fetches the image synchronously. Any failure, such as an
                         // unreachable host or bad data, goes to the catch, which falls back to the
                         // local logo and hides both buttons.
-                        btnMsgBox.Load(picXMl.ImageURL);
+                        btnMsgBox.Load(currentPicture.ImageURL);
                         btnMsgBox.Visible = true;
                         btnNext.Visible = true;
                         Update();
@@ -148,7 +148,7 @@ namespace CYDARA
             }
             else
             {
-                // With no picXMl, the open-picture button is shown and the message close button is
+                // With no currentPicture, the open-picture button is shown and the message close button is
                 // hidden as well. The other two branches leave both of these unchanged.
                 playerPanel.BackgroundImage = Image.FromFile(Program.path + "image\\main_log.png");
                 btnOpenPictureBox.Visible = true;

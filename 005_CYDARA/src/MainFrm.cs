@@ -64,7 +64,7 @@ namespace CYDARA
 
         private List<popNews> popNewsList = new List<popNews>();
 
-        PicXML picXMl; //xml设置问题
+        PicXML currentPicture; //xml设置问题
 
         private int x, y;
 
