@@ -568,9 +568,9 @@ namespace CYDARA
         {
             try
             {
-                // _flag counts long-press repeats. A click that ends a long press is ignored, so a
+                // backwardRepeats counts long-press repeats. A click that ends a long press is ignored, so a
                 // held button seeks instead of also changing the speed by 0.1.
-                if (0 != _flag) return;
+                if (0 != backwardRepeats) return;
                 float playRate = this.vlc_api.GetPlayRate() - 0.1f;
                 int ret = this.vlc_api.SetPlayRate(playRate);
                 showWardInfo(playRate);
@@ -586,8 +586,8 @@ namespace CYDARA
         {
             try
             {
-                // flag plays the same role for the forward button.
-                if (0 != flag) return;
+                // forwardRepeats plays the same role for the forward button.
+                if (0 != forwardRepeats) return;
                 float playRate = this.vlc_api.GetPlayRate() + 0.1f;
                 int ret = this.vlc_api.SetPlayRate(playRate);
                 showWardInfo(playRate);
@@ -658,34 +658,34 @@ namespace CYDARA
        
         private void lbBackward_MouseDown(object sender, MouseEventArgs e)
         {
-            _flag = 0;
-            // Holding for 500 ms starts a 100 ms repeat that seeks backward. _bflag keeps each
+            backwardRepeats = 0;
+            // Holding for 500 ms starts a 100 ms repeat that seeks backward. backwardSeeking keeps each
             // later 500 ms tick from starting more repeat timers.
-            _Timers = new System.Timers.Timer(500);
-            _Timers.Elapsed += new ElapsedEventHandler(_Timers_Elapsed);
-            _Timers.AutoReset = true;
-            _Timers.Enabled = true;
-            _Timers.Start();
+            backwardHoldTimer = new System.Timers.Timer(500);
+            backwardHoldTimer.Elapsed += new ElapsedEventHandler(backwardHoldTimer_Elapsed);
+            backwardHoldTimer.AutoReset = true;
+            backwardHoldTimer.Enabled = true;
+            backwardHoldTimer.Start();
         }
         /// <summary>
         /// These handlers run on thread-pool threads, not the UI thread.
         /// </summary>
-        void _Timers_Elapsed(object sender, ElapsedEventArgs e)
+        void backwardHoldTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (!_bflag)
+            if (!backwardSeeking)
             {
-                _Timers1 = new System.Timers.Timer(100);
-                _Timers1.Elapsed += new ElapsedEventHandler(__Timers1_Elapsed);
-                _Timers1.AutoReset = true;
-                _Timers1.Enabled = true;
-                _Timers1.Start();
-                _flag++;
+                backwardRepeatTimer = new System.Timers.Timer(100);
+                backwardRepeatTimer.Elapsed += new ElapsedEventHandler(backwardRepeatTimer_Elapsed);
+                backwardRepeatTimer.AutoReset = true;
+                backwardRepeatTimer.Enabled = true;
+                backwardRepeatTimer.Start();
+                backwardRepeats++;
             }
 
         }
-        void __Timers1_Elapsed(object sender, ElapsedEventArgs e)
+        void backwardRepeatTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            _bflag = true;
+            backwardSeeking = true;
             vlc_api.SeekWard(0);
         }
 
@@ -695,42 +695,42 @@ namespace CYDARA
         /// </summary>
         private void lbBackward_MouseUp(object sender, MouseEventArgs e)
         {
-            _bflag = false;
-            _Timers.Stop();
-            if(_Timers1!=null)_Timers1.Stop();
+            backwardSeeking = false;
+            backwardHoldTimer.Stop();
+            if(backwardRepeatTimer!=null)backwardRepeatTimer.Stop();
         }
         private void lbForward_MouseDown(object sender, MouseEventArgs e)
         {
-            flag = 0;
-            Timers = new System.Timers.Timer(500);
-            Timers.Elapsed += new ElapsedEventHandler(Timers_Elapsed);
-            Timers.AutoReset = true;
-            Timers.Enabled = true;
-            Timers.Start();
+            forwardRepeats = 0;
+            forwardHoldTimer = new System.Timers.Timer(500);
+            forwardHoldTimer.Elapsed += new ElapsedEventHandler(forwardHoldTimer_Elapsed);
+            forwardHoldTimer.AutoReset = true;
+            forwardHoldTimer.Enabled = true;
+            forwardHoldTimer.Start();
         }
-        void Timers_Elapsed(object sender, ElapsedEventArgs e)
+        void forwardHoldTimer_Elapsed(object sender, ElapsedEventArgs e)
         {     
-            if (!bflag)
+            if (!forwardSeeking)
             {
-                Timers1 = new System.Timers.Timer(100);
-                Timers1.Elapsed += new ElapsedEventHandler(Timers1_Elapsed);
-                Timers1.AutoReset = true;
-                Timers1.Enabled = true;
-                Timers1.Start();
-                flag++;
+                forwardRepeatTimer = new System.Timers.Timer(100);
+                forwardRepeatTimer.Elapsed += new ElapsedEventHandler(forwardRepeatTimer_Elapsed);
+                forwardRepeatTimer.AutoReset = true;
+                forwardRepeatTimer.Enabled = true;
+                forwardRepeatTimer.Start();
+                forwardRepeats++;
             }            
         }
-        void Timers1_Elapsed(object sender, ElapsedEventArgs e)
+        void forwardRepeatTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            bflag = true;
+            forwardSeeking = true;
             vlc_api.SeekWard(1);
             
         }
         private void lbForward_MouseUp(object sender, MouseEventArgs e)
         {
-            bflag = false;
-            Timers.Stop();
-            if(Timers1!=null)Timers1.Stop();
+            forwardSeeking = false;
+            forwardHoldTimer.Stop();
+            if(forwardRepeatTimer!=null)forwardRepeatTimer.Stop();
         }
 
         private void UserSilderSound_Slider(object sender, SilderEventArgs e)

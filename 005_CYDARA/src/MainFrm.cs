@@ -68,21 +68,21 @@ namespace CYDARA
 
         private int x, y;
 
-        private int _flag = 0;
+        private int backwardRepeats = 0;
 
-        private bool _bflag = false;
+        private bool backwardSeeking = false;
 
-        private int flag = 0;
+        private int forwardRepeats = 0;
 
-        private bool bflag = false;
+        private bool forwardSeeking = false;
 
-        System.Timers.Timer _Timers;
+        System.Timers.Timer backwardHoldTimer;
 
-        System.Timers.Timer _Timers1;
+        System.Timers.Timer backwardRepeatTimer;
         
-        System.Timers.Timer Timers;
+        System.Timers.Timer forwardHoldTimer;
 
-        System.Timers.Timer Timers1;
+        System.Timers.Timer forwardRepeatTimer;
 
         private bool load = false;
 
