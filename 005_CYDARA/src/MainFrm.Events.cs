@@ -457,12 +457,12 @@ namespace CYDARA
                 if (window == 1 && full == 1)
                 {
                     winHelper.MoveFrm(this.Handle);
-                    // X and Y are updated only when both coordinates are non-zero, so a position
+                    // restoreX and restoreY are updated only when both coordinates are non-zero, so a position
                     // with either axis at 0 is never saved.
                     if (this.Location.X != 0 && this.Location.Y != 0)
                     {
-                        X = this.Location.X;
-                        Y = this.Location.Y;
+                        restoreX = this.Location.X;
+                        restoreY = this.Location.Y;
                     }
                 }
                 // MouseUp is called directly here because MoveFrm takes over the mouse, so this

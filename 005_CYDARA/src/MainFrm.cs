@@ -58,7 +58,7 @@ namespace CYDARA
         /// Window position recorded in AsyncMain. WindowByMin and FullByMin move the window back
         /// here when they restore it.
         /// </summary>
-        private int X, Y;
+        private int restoreX, restoreY;
 
         private int picSum = 0;
 
@@ -376,8 +376,8 @@ namespace CYDARA
             if (this.InvokeRequired)
             {
                 // Location is read here from the worker thread, before the Invoke call below.
-                X = Location.X;
-                Y = Location.Y;
+                restoreX = Location.X;
+                restoreY = Location.Y;
                 user = new User();
 
                 #region [启动程序(文件转移)]
@@ -688,7 +688,7 @@ namespace CYDARA
             WindowState = FormWindowState.Normal;
             if (this.window == 1)
             {
-                Location = new Point(X, Y);
+                Location = new Point(restoreX, restoreY);
                 this.Width = 842;
                 this.Height = 566;
             }
@@ -791,7 +791,7 @@ namespace CYDARA
             this.window = 1;
             this.Width = 842;
             this.Height = 566;
-            Location = new Point(X, Y);
+            Location = new Point(restoreX, restoreY);
             this.TtpVideo.SetToolTip(this.btnMax, "最大化");
             this.btnMax.Image = Image.FromFile(Program.path + "image\\btnMax_2.png");
             if (this.hide == 1)
