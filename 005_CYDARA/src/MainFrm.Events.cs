@@ -448,10 +448,10 @@ namespace CYDARA
         {
             try
             {
-                // The position before the drag is kept in x and y; MainFrm_MouseUp compares
+                // The position before the drag is kept in dragStartX and dragStartY; MainFrm_MouseUp compares
                 // against it to tell a click from a drag.
-                x = this.Location.X;
-                y = this.Location.Y;
+                dragStartX = this.Location.X;
+                dragStartY = this.Location.Y;
                 // Dragging the form is only allowed when window == 1 and full == 1. MoveFrm blocks
                 // until the drag ends, so the location read after it is the final one.
                 if (window == 1 && full == 1)
@@ -481,7 +481,7 @@ namespace CYDARA
         {
             // The pause toggle runs only if the form did not move, so dragging the window never
             // pauses the video.
-            if (x == this.Location.X && y == this.Location.Y)
+            if (dragStartX == this.Location.X && dragStartY == this.Location.Y)
             {
                 int state = vlc_api.State();
                 if (state == 3 || state == 4)

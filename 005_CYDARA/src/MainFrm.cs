@@ -66,7 +66,7 @@ namespace CYDARA
 
         PicXML currentPicture; //xml设置问题
 
-        private int x, y;
+        private int dragStartX, dragStartY;
 
         private int backwardRepeats = 0;
 
