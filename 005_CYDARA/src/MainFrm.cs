@@ -151,7 +151,7 @@ namespace CYDARA
             // Set to 1 when the socket path already requested picture info. The HTTP picture
             // request below then runs only when it is 0, so the pictures are fetched once by one
             // of the two routes.
-            Int32 once = 0;
+            Int32 picturesRequested = 0;
 
             if (SysXml.Mode(Program.path))
             {
@@ -161,7 +161,7 @@ namespace CYDARA
                 socketServer.Start();
                 socketServer.Release(setup.Config.Version());
                 socketServer.getPictureInfo();
-                once = 1;
+                picturesRequested = 1;
             }
 
             string path = Program.path + "vlc\\plugins\\";
@@ -186,7 +186,7 @@ namespace CYDARA
             // outside its own try block is kept in the IAsyncResult and never surfaces.
             IAsyncResult value = key.BeginInvoke(null, null, key);
 
-            if (once == 0)
+            if (picturesRequested == 0)
             {
                 intiPicXMLEvent intiPic = new intiPicXMLEvent(this.requestPictureHttp);
                 IAsyncResult same = intiPic.BeginInvoke(null, null);
@@ -286,7 +286,7 @@ namespace CYDARA
         public MainFrm(string args)
         {
             InitializeComponent();
-            Int32 once = 0;
+            Int32 picturesRequested = 0;
 
             if (SysXml.Mode(Program.path))
             {
@@ -295,7 +295,7 @@ namespace CYDARA
                 socketServer.Start();
                 socketServer.Release(setup.Config.Version());
                 socketServer.getPictureInfo();
-                once = 1;
+                picturesRequested = 1;
             }
             string path = Program.path + "vlc\\plugins\\";
             string vout = DBUtil.SysXml.Vout(Program.path); //获取XML中的Vout参数
@@ -308,7 +308,7 @@ namespace CYDARA
 
             winHelper.SetWindowLong(this, this.Handle);
 
-            if (once == 0)
+            if (picturesRequested == 0)
             {
                 intiPicXMLEvent intiPic = new intiPicXMLEvent(this.requestPictureHttp);
                 IAsyncResult same = intiPic.BeginInvoke(null, null);
