@@ -201,7 +201,7 @@ namespace CYDARA
                     MplayerEvent function = new MplayerEvent(this.AsyncMplayer);
                     // Completion is reported through Player. A failure that escapes AsyncMplayer
                     // (a file too short to read its key) is reported the same way, which clears load.
-                    IAsyncResult result = function.BeginInvoke(FilePath, ar =>
+                    function.BeginInvoke(FilePath, ar =>
                     {
                         try { function.EndInvoke(ar); }
                         catch (Exception ex)

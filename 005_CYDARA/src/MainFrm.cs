@@ -179,7 +179,7 @@ namespace CYDARA
             MainEvent e = new MainEvent(this.AsyncMain);
             // AsyncMain starts on a thread-pool thread with a null list and null args. It reads
             // the files there and then calls itself again on the UI thread.
-            IAsyncResult result = e.BeginInvoke(null, null, null, e);
+            e.BeginInvoke(null, null, null, e);
 
             CodeFileEvent key = new CodeFileEvent(DeleteCodeFile);
             // Runs on a thread-pool thread and EndInvoke is never called. Any exception it throws
@@ -189,7 +189,7 @@ namespace CYDARA
             if (picturesRequested == 0)
             {
                 intiPicXMLEvent intiPic = new intiPicXMLEvent(this.requestPictureHttp);
-                IAsyncResult same = intiPic.BeginInvoke(null, null);
+                intiPic.BeginInvoke(null, null);
             }
 
             try
@@ -311,13 +311,13 @@ namespace CYDARA
             if (picturesRequested == 0)
             {
                 intiPicXMLEvent intiPic = new intiPicXMLEvent(this.requestPictureHttp);
-                IAsyncResult same = intiPic.BeginInvoke(null, null);
+                intiPic.BeginInvoke(null, null);
             }
 
             //异步初始化
             MainEvent e = new MainEvent(AsyncMain);
             // args reaches AsyncMain so the opened file is added to the playlist and then played.
-            IAsyncResult result = e.BeginInvoke(null,args, null, e);
+            e.BeginInvoke(null,args, null, e);
 
             try
             {
