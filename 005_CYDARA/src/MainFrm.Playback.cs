@@ -736,10 +736,10 @@ namespace CYDARA
         private void UserSilderSound_Slider(object sender, SilderEventArgs e)
         {
             try {
-            bool flag = SysXml.Mute(Program.path);
+            bool mute = SysXml.Mute(Program.path);
             // The player volume changes only when Mute returns true. Otherwise the value is just
             // saved and labelled.
-            if (flag)
+            if (mute)
             {
                 this.UserAudio.Visible = true;
                 this.UserAudio.OnText("音 量 ：" + this.UserSilderSound.CurrentValue + "%");
