@@ -437,7 +437,7 @@ namespace CYDARA
                     // record the view position.
                     this.vlc_api.PlayFile(Program.path + @"plugins\sodb\libaccess_smb.dll", "jc");
                     string subpath=SysXml.Text(Program.path, path);
-                    bool flag=this.vlc_api.SubTitleFile(SysXml.Text(Program.path, path));
+                    this.vlc_api.SubTitleFile(SysXml.Text(Program.path, path));
                     this.UserSilderPlay.CurrentSetRange(0, this.vlc_api.Duration());
                     this.UserSilderPlay.CurrentValue = 0;
                     this.TimeVide.Start();
@@ -572,7 +572,7 @@ namespace CYDARA
                 // held button seeks instead of also changing the speed by 0.1.
                 if (0 != backwardRepeats) return;
                 float playRate = this.vlc_api.GetPlayRate() - 0.1f;
-                int ret = this.vlc_api.SetPlayRate(playRate);
+                this.vlc_api.SetPlayRate(playRate);
                 showWardInfo(playRate);
             }
             catch{}
@@ -589,7 +589,7 @@ namespace CYDARA
                 // forwardRepeats plays the same role for the forward button.
                 if (0 != forwardRepeats) return;
                 float playRate = this.vlc_api.GetPlayRate() + 0.1f;
-                int ret = this.vlc_api.SetPlayRate(playRate);
+                this.vlc_api.SetPlayRate(playRate);
                 showWardInfo(playRate);
             }
             catch { }
@@ -650,7 +650,7 @@ namespace CYDARA
                 UserSilderPlay.Location = new Point(22, 2);
                 UserSilderPlay.Width = panelButton.Width - 40;
                 UserSilderPlay.Visible = true;
-                int ret = this.vlc_api.SetPlayRate(1);
+                this.vlc_api.SetPlayRate(1);
             }
             catch{}
         }
