@@ -445,7 +445,7 @@ namespace CYDARA
                     UserTv.initialize(n, i);
                 }
 
-                Panel p = ((UserTreeView)this.UserTv).Controls["PanelButton"] as Panel;
+                Panel p = this.UserTv.Controls["PanelButton"] as Panel;
                 // Height fills the space from the list label down to the left bar, less 28 px. For
                 // example, a bar at y=500 and a label at y=40 give 432.
                 p.Size = new Size(230, panelLeftBar.Location.Y - lblList.Location.Y - 28);
@@ -455,7 +455,7 @@ namespace CYDARA
                 UserSrb.LargeChange = (UserSrb.Maximum / UserSrb.Height) + p.Height;
                 UserSrb.Value = Math.Abs(p.AutoScrollPosition.Y);
 
-                Panel pl = ((UserTrackBar)this.UserSilderPlay).Controls["panelBorder"] as Panel;
+                Panel pl = this.UserSilderPlay.Controls["panelBorder"] as Panel;
                 pl.Width = 586;
 
                 string MemShot = BaseHelper.DriverSize(Program.path);
@@ -653,15 +653,15 @@ namespace CYDARA
             panelPlayer.Location = new Point(0, 0);
             panelPlayer.Width = Screen.PrimaryScreen.Bounds.Width;
             panelPlayer.Height = Screen.PrimaryScreen.Bounds.Height;
-            ((UserPanel)this.PanelLeft).Location = new Point(0, 0);
-            ((UserPanel)this.PanelLeft).Width = Screen.PrimaryScreen.Bounds.Width;
-            ((UserPanel)this.PanelLeft).Height = Screen.PrimaryScreen.Bounds.Height;
+            this.PanelLeft.Location = new Point(0, 0);
+            this.PanelLeft.Width = Screen.PrimaryScreen.Bounds.Width;
+            this.PanelLeft.Height = Screen.PrimaryScreen.Bounds.Height;
             panelButton.Width = this.Width;
             // The button bar sits over the bottom of the fullscreen video, one bar height above
             // the screen edge.
-            panelButton.Location = new Point(0, ((UserPanel)this.PanelLeft).Height - panelButton.Height);
+            panelButton.Location = new Point(0, this.PanelLeft.Height - panelButton.Height);
             setPicturePoint(2);
-            ((UserPanel)this.PanelLeft).Focus();
+            this.PanelLeft.Focus();
             setSilderInfo();
         }
 
@@ -705,14 +705,14 @@ namespace CYDARA
                 panelPlayer.Location = new Point(2, 32);
                 // With the list shown, 243 px are reserved on the right. For the 842x566 window
                 // the player is 599x464, and the right panel starts at x=601.
-                panelPlayer.Width = (int)(this.Width - 243);
-                panelPlayer.Height = (int)(this.Height - 32 - 70);
-                ((UserPanel)this.PanelLeft).Location = new Point(2, 32);
-                ((UserPanel)this.PanelLeft).Width = (int)(this.Width - 243);
-                ((UserPanel)this.PanelLeft).Height = (int)(this.Height - 32 - 70);
-                panelButton.Location = new Point(2, 32 + ((UserPanel)this.PanelLeft).Height);
-                panelButton.Width = (int)(this.Width - 243);
-                panelRight.Location = new Point(2 + ((UserPanel)this.PanelLeft).Width, 32);
+                panelPlayer.Width = this.Width - 243;
+                panelPlayer.Height = this.Height - 32 - 70;
+                this.PanelLeft.Location = new Point(2, 32);
+                this.PanelLeft.Width = this.Width - 243;
+                this.PanelLeft.Height = this.Height - 32 - 70;
+                panelButton.Location = new Point(2, 32 + this.PanelLeft.Height);
+                panelButton.Width = this.Width - 243;
+                panelRight.Location = new Point(2 + this.PanelLeft.Width, 32);
                 panelRight.Height = this.Height - 32 - 4;
             }
             else
@@ -720,18 +720,18 @@ namespace CYDARA
 
                 panelPlayer.Location = new Point(2, 32);
                 // With the list hidden, only the borders are taken off. 842 becomes 836.
-                panelPlayer.Width = (int)(this.Width - 4 - 4 + 2);
-                panelPlayer.Height = (int)(this.Height - 32 - 70);
-                ((UserPanel)this.PanelLeft).Location = new Point(2, 32);
-                ((UserPanel)this.PanelLeft).Width = (int)(this.Width - 4 - 4 + 2);
-                ((UserPanel)this.PanelLeft).Height = (int)(this.Height - 32 - 70);
-                panelButton.Location = new Point(2, 32 + ((UserPanel)this.PanelLeft).Height);
-                panelButton.Width = (int)(this.Width - 4 - 4 + 2);
-                panelRight.Location = new Point(2 + ((UserPanel)this.PanelLeft).Width, 32);
+                panelPlayer.Width = this.Width - 4 - 4 + 2;
+                panelPlayer.Height = this.Height - 32 - 70;
+                this.PanelLeft.Location = new Point(2, 32);
+                this.PanelLeft.Width = this.Width - 4 - 4 + 2;
+                this.PanelLeft.Height = this.Height - 32 - 70;
+                panelButton.Location = new Point(2, 32 + this.PanelLeft.Height);
+                panelButton.Width = this.Width - 4 - 4 + 2;
+                panelRight.Location = new Point(2 + this.PanelLeft.Width, 32);
                 panelRight.Height = this.Height - 32 - 4;
             }
-            Panel p = ((UserTreeView)this.UserTv).Controls["PanelButton"] as Panel;
-            ((UserTreeView)this.UserTv).Size = new Size(220, panelLeftBar.Location.Y - lblList.Location.Y - 28);
+            Panel p = this.UserTv.Controls["PanelButton"] as Panel;
+            this.UserTv.Size = new Size(220, panelLeftBar.Location.Y - lblList.Location.Y - 28);
             p.Size = new Size(230, panelLeftBar.Location.Y - lblList.Location.Y - 28);
             UserSrb.Size = new Size(15, panelLeftBar.Location.Y - lblList.Location.Y - 28);
             UserSrb.Maximum = p.DisplayRectangle.Height;
@@ -754,29 +754,29 @@ namespace CYDARA
             if (this.hide == 1)
             {
                 pnlLog.Location = new Point(490, 200);
-                panelPlayer.Width = (int)(this.Width - 243);
+                panelPlayer.Width = this.Width - 243;
                 // The maximized and restored layouts subtract 66 px in height, while FullByMin
                 // subtracts 70.
-                panelPlayer.Height = (int)(this.Height - 32 - 66);
-                ((UserPanel)this.PanelLeft).Width = (int)(this.Width - 243);
-                ((UserPanel)this.PanelLeft).Height = (int)(this.Height - 32 - 66);
-                panelButton.Width = (int)(this.Width - 243);
+                panelPlayer.Height = this.Height - 32 - 66;
+                this.PanelLeft.Width = this.Width - 243;
+                this.PanelLeft.Height = this.Height - 32 - 66;
+                panelButton.Width = this.Width - 243;
             }
             else
             {
                 pnlLog.Location = new Point(640, 200);
-                panelPlayer.Width = (int)(this.Width - 4 - 4 + 2);
-                panelPlayer.Height = (int)(this.Height - 32 - 66);
-                ((UserPanel)this.PanelLeft).Width = (int)(this.Width - 4 - 4 + 2);
-                ((UserPanel)this.PanelLeft).Height = (int)(this.Height - 32 - 66);
-                panelButton.Width = (int)(this.Width - 4 - 4 + 2);
+                panelPlayer.Width = this.Width - 4 - 4 + 2;
+                panelPlayer.Height = this.Height - 32 - 66;
+                this.PanelLeft.Width = this.Width - 4 - 4 + 2;
+                this.PanelLeft.Height = this.Height - 32 - 66;
+                panelButton.Width = this.Width - 4 - 4 + 2;
             }
             setPicturePoint(2);
             panelRight.Height = this.Height - 32 - 4;
             // The right panel starts at PanelLeft width + 2, directly after the player.
-            panelRight.Location = new Point(4 + ((UserPanel)this.PanelLeft).Width - 2, 32);
-            Panel p = ((UserTreeView)this.UserTv).Controls["PanelButton"] as Panel;
-            ((UserTreeView)this.UserTv).Size = new Size(220, panelLeftBar.Location.Y - lblList.Location.Y - 28);
+            panelRight.Location = new Point(4 + this.PanelLeft.Width - 2, 32);
+            Panel p = this.UserTv.Controls["PanelButton"] as Panel;
+            this.UserTv.Size = new Size(220, panelLeftBar.Location.Y - lblList.Location.Y - 28);
             p.Size = new Size(230, panelLeftBar.Location.Y - lblList.Location.Y - 28);
             UserSrb.Size = new Size(15, panelLeftBar.Location.Y - lblList.Location.Y - 28);
             UserSrb.Maximum = p.DisplayRectangle.Height;
@@ -797,25 +797,25 @@ namespace CYDARA
             if (this.hide == 1)
             {
                 pnlLog.Location = new Point(0, 0);
-                panelPlayer.Width = (int)(this.Width - 243);
-                panelPlayer.Height = (int)(this.Height - 32 - 66);
-                ((UserPanel)this.PanelLeft).Width = (int)(this.Width - 243);
-                ((UserPanel)this.PanelLeft).Height = (int)(this.Height - 32 - 66);
-                panelButton.Width = (int)(this.Width - 243);
+                panelPlayer.Width = this.Width - 243;
+                panelPlayer.Height = this.Height - 32 - 66;
+                this.PanelLeft.Width = this.Width - 243;
+                this.PanelLeft.Height = this.Height - 32 - 66;
+                panelButton.Width = this.Width - 243;
             }
             else
             {
                 pnlLog.Location = new Point(110, 0);
-                panelPlayer.Width = (int)(this.Width - 4 - 4 + 2);
-                panelPlayer.Height = (int)(this.Height - 32 - 66);
-                ((UserPanel)this.PanelLeft).Width = (int)(this.Width - 4 - 4 + 2);
-                ((UserPanel)this.PanelLeft).Height = (int)(this.Height - 32 - 66);
-                panelButton.Width = (int)(this.Width - 4 - 4 + 2);
+                panelPlayer.Width = this.Width - 4 - 4 + 2;
+                panelPlayer.Height = this.Height - 32 - 66;
+                this.PanelLeft.Width = this.Width - 4 - 4 + 2;
+                this.PanelLeft.Height = this.Height - 32 - 66;
+                panelButton.Width = this.Width - 4 - 4 + 2;
             }
             panelRight.Height = this.Height - 32 - 4;
-            panelRight.Location = new Point(4 + ((UserPanel)this.PanelLeft).Width - 2, 32);
-            Panel p = ((UserTreeView)this.UserTv).Controls["PanelButton"] as Panel;
-            ((UserTreeView)this.UserTv).Size = new Size(220, panelLeftBar.Location.Y - lblList.Location.Y - 28);
+            panelRight.Location = new Point(4 + this.PanelLeft.Width - 2, 32);
+            Panel p = this.UserTv.Controls["PanelButton"] as Panel;
+            this.UserTv.Size = new Size(220, panelLeftBar.Location.Y - lblList.Location.Y - 28);
             p.Size = new Size(230, panelLeftBar.Location.Y - lblList.Location.Y - 28);
             UserSrb.Size = new Size(15, panelLeftBar.Location.Y - lblList.Location.Y - 28);
             UserSrb.Maximum = p.DisplayRectangle.Height;
@@ -832,10 +832,10 @@ namespace CYDARA
         /// </summary>
         private void setPicturePoint(int i)
         {
-            playerPanel.Size = ((UserPanel)this.PanelLeft).Size;
-            playerPanel.Location = ((UserPanel)this.PanelLeft).Location;
-            int width = ((UserPanel)this.PanelLeft).Width;
-            int height = ((UserPanel)this.PanelLeft).Height;
+            playerPanel.Size = this.PanelLeft.Size;
+            playerPanel.Location = this.PanelLeft.Location;
+            int width = this.PanelLeft.Width;
+            int height = this.PanelLeft.Height;
             // For example, a 599x464 panel with i=1 puts this button at (224, 394).
             btnOpenFile.Location = new System.Drawing.Point(width / 2 - 75, height / 2 + 137 + 25 * i);
             btnMsgBox.Location = new System.Drawing.Point(width / 2 - 200, height / 2 - 157 - 25 * i);
@@ -853,7 +853,7 @@ namespace CYDARA
             // The playback rate is re-read so the forward and backward labels match the new
             // layout.
             showWardInfo(nRate);
-            Panel p = ((UserTrackBar)this.UserSilderPlay).Controls["panelBorder"] as Panel;
+            Panel p = this.UserSilderPlay.Controls["panelBorder"] as Panel;
             // The slider border is kept 13 px narrower than the button bar. Callers must set
             // panelButton.Width before calling this method.
             p.Width = panelButton.Width - 13;
