@@ -300,12 +300,12 @@ namespace CYDARA
                 if (!load)
                 {
                     //判断当前状态
-                    int temp = vlc_api.State();
+                    int state = vlc_api.State();
                     // State 3 or 4 means a video is loaded, so Pause toggles it. In state 4 the
                     // progress timer is restarted, and in state 3 it is stopped.
-                    if (temp == 3 || temp == 4)
+                    if (state == 3 || state == 4)
                     {
-                        if (temp == 4)
+                        if (state == 4)
                             this.TimeVide.Start();
                         else
                             this.TimeVide.Stop();
@@ -579,10 +579,10 @@ namespace CYDARA
                 }
                 else if (p.Name == "btnPlay")
                 {
-                    int temp = vlc_api.State();
+                    int state = vlc_api.State();
                     // In state 3 the "_1" play icon is shown, and in every other state the "_2"
                     // one.
-                    if (temp == 3)        //暂停
+                    if (state == 3)        //暂停
                     {
                         p.Image = System.Drawing.Image.FromFile(Program.path + "image\\" + p.Name + "_1.png");
                     }
@@ -686,8 +686,8 @@ namespace CYDARA
                 }
                 else if (p.Name == "btnPlay")
                 {
-                    int temp = vlc_api.State();
-                    if (temp == 3)        //暂停
+                    int state = vlc_api.State();
+                    if (state == 3)        //暂停
                     {
                         p.Image = System.Drawing.Image.FromFile(Program.path + "image\\" + p.Name + "_1_.png");
                     }
