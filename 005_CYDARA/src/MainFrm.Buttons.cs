@@ -593,8 +593,8 @@ namespace CYDARA
                 }
                 else if (p.Name == "btnSound")
                 {
-                    bool s = DBUtil.SysXml.Mute(Program.path);
-                    if (s)
+                    bool mute = DBUtil.SysXml.Mute(Program.path);
+                    if (mute)
                     {
                         p.Image = System.Drawing.Image.FromFile(Program.path + "image\\btnSound_2.png");
                     }
@@ -698,8 +698,8 @@ namespace CYDARA
                 }
                 else if (p.Name == "btnSound")
                 {
-                    bool s = DBUtil.SysXml.Mute(Program.path);
-                    if (s)
+                    bool mute = DBUtil.SysXml.Mute(Program.path);
+                    if (mute)
                     {
                         p.Image = System.Drawing.Image.FromFile(Program.path + "image\\btnSound_1.png");
                     }
