@@ -941,18 +941,18 @@ namespace CYDARA
                 }
                 else      //如果不用上面这种方式会跨线程访问UI资源，异常
                 {
-                    List<popNews> value = new List<popNews>();
+                    List<popNews> newsList = new List<popNews>();
 
                     // The list is read from the stored file, not from the message; a null result
                     // shows nothing.
-                    value = DBUtil.Xml.popNewsXML.GetNewsList(Program.path);
+                    newsList = DBUtil.Xml.popNewsXML.GetNewsList(Program.path);
 
-                    if (null != value) {
-                        for (int n = 0; n < value.Count; n++)
+                    if (null != newsList) {
+                        for (int n = 0; n < newsList.Count; n++)
                         {
                             // Each notice gets its index n, and the next window opens five seconds
                             // later. The wait is awaited, so the UI thread keeps running meanwhile.
-                            PopNews new_form = new PopNews(value[n], n);
+                            PopNews new_form = new PopNews(newsList[n], n);
 
                             new_form.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
                             new_form.ShowInTaskbar = false;
