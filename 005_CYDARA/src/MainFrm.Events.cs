@@ -979,9 +979,9 @@ namespace CYDARA
                 {
                     // The downloaded info.db is parsed, stored through NewsXml.Insert, and then
                     // shown in a non-modal window owned by this form.
-                    News value = NewsXml.Resolve(Program.path + "download\\info.db");
-                    NewsXml.Insert(Program.path, value);
-                    NewsFrm self = new NewsFrm(value);
+                    News news = NewsXml.Resolve(Program.path + "download\\info.db");
+                    NewsXml.Insert(Program.path, news);
+                    NewsFrm self = new NewsFrm(news);
                     self.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
                     self.ShowInTaskbar = false;
                     self.TopMost = true;
