@@ -221,7 +221,7 @@ namespace CYDARA
                     // user is stored before the labels are built because the name, text and Grade
                     // below all come from it.
                     user = e.user;
-                    Label lblNamp = new Label();
+                    Label lblName = new Label();
                     Label lblTitle = new Label();
                     Label lblQuit = new Label();
                     Label lbltagA = new Label();
@@ -229,15 +229,15 @@ namespace CYDARA
                     Label lbltagB = new Label();
                     Label lblActivaTing = new Label();
 
-                    lblNamp.AutoSize = true;
-                    lblNamp.BackColor = Color.Transparent;
-                    lblNamp.Font = new Font("宋体", 9, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
-                    lblNamp.ForeColor = SystemColors.GradientActiveCaption;
-                    lblNamp.Location = new Point(13, 13);
-                    lblNamp.Name = "lblName";
-                    lblNamp.Size = new Size(40, 12);
-                    lblNamp.TabIndex = 15;
-                    lblNamp.Text = "您好，" + user.Name;
+                    lblName.AutoSize = true;
+                    lblName.BackColor = Color.Transparent;
+                    lblName.Font = new Font("宋体", 9, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+                    lblName.ForeColor = SystemColors.GradientActiveCaption;
+                    lblName.Location = new Point(13, 13);
+                    lblName.Name = "lblName";
+                    lblName.Size = new Size(40, 12);
+                    lblName.TabIndex = 15;
+                    lblName.Text = "您好，" + user.Name;
                     lblTitle.AutoSize = true;
                     lblTitle.BackColor = Color.Transparent;
                     lblTitle.ForeColor = SystemColors.GradientActiveCaption;
@@ -259,7 +259,7 @@ namespace CYDARA
                     lblQuit.Click += new EventHandler(Quit_Click);
                     lblQuit.MouseLeave += new EventHandler(Label_MouseLeave);
                     lblQuit.MouseMove += new MouseEventHandler(Label_MouseMove);
-                    panelRight.Controls.Add(lblNamp);
+                    panelRight.Controls.Add(lblName);
                     panelRight.Controls.Add(lblTitle);
                     panelRight.Controls.Add(lblQuit);
                     // Grade 0 gets order and activate links. Grades 25 and 26 get only the order
