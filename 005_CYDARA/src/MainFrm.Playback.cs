@@ -613,8 +613,7 @@ namespace CYDARA
                 lbForwardText.Text = f_rate.ToString("0.0") + "X";
 
                 UserSilderPlay.Width = panelButton.Width - 75;
-                int a = panelButton.Width - 51;
-                lbForwardText.Location = new Point(a, 2);
+                lbForwardText.Location = new Point(panelButton.Width - 51, 2);
                 UserSilderPlay.Location = new Point(22, 2);
                 lbBackwardText.Visible = false;
                 lbForwardText.Visible = true;
