@@ -458,12 +458,12 @@ namespace CYDARA
                 Panel pl = this.UserSilderPlay.Controls["panelBorder"] as Panel;
                 pl.Width = 586;
 
-                string MemShot = BaseHelper.DriverSize(Program.path);
+                string lowDrive = BaseHelper.DriverSize(Program.path);
                 // DriverSize returns a drive name only when space is low. An empty string means no
                 // warning is shown.
-                if (MemShot != "")
+                if (lowDrive != "")
                 {//显示空间大小 
-                    MessageBox.Show(this, MemShot + "盘空间不足，请及时清理!", "提示");
+                    MessageBox.Show(this, lowDrive + "盘空间不足，请及时清理!", "提示");
                 }
                //音量
                int value = SysXml.AudioSize(Program.path);
