@@ -275,11 +275,11 @@ namespace CYDARA
                     DBUtil.SysXml.SetAccount(Program.path, user.Account, user.Ip);
 
                     //上传备份因信息
-                    string Datetime = Common.BaseHelper.FileName(Program.path + "upload\\backup");
+                    string backupFile = Common.BaseHelper.FileName(Program.path + "upload\\backup");
                     // An empty string from FileName means no pending backup, and then nothing is
                     // uploaded.
-                    if (Datetime != "")
-                        socketServer.OnFile(Datetime, "AA");
+                    if (backupFile != "")
+                        socketServer.OnFile(backupFile, "AA");
                 }
             }
             #endregion
