@@ -113,7 +113,7 @@ namespace CYDARA
                 byte[] mg = UTF8Encoding.Unicode.GetBytes(msg);
                 if (mg.Length < 1400)
                 {
-                    this.socketServer.Send(50, 0, mg);
+                    this.socketServer.Send((byte)MessageType.Comment, 0, mg);
                     // Closes only after sending. A too-long text keeps the form open with the text
                     // intact.
                     this.Close();
