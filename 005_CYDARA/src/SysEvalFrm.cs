@@ -72,27 +72,27 @@ namespace CYDARA
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            string msgtemp;
+            string score;
             // No radio button starts checked, so sending without choosing gives a score of 1.
             if (rb_5.Checked)
             {
-                msgtemp = "5";
+                score = "5";
             }
             else if (rb_4.Checked)
             {
-                msgtemp = "4";
+                score = "4";
             }
             else if (rb_3.Checked)
             {
-                msgtemp = "3";
+                score = "3";
             }
             else if (rb_2.Checked)
             {
-                msgtemp = "2";
+                score = "2";
             }
             else
             {
-                msgtemp = "1";
+                score = "1";
             }
 
             int bytes;
@@ -106,7 +106,7 @@ namespace CYDARA
                 // Turns <, >, &, " and ' into entities so the user's text cannot break the XML
                 // markup.
                 string content = System.Security.SecurityElement.Escape(txtContent.Text);
-                string msg = "<?xml version=\"1.0\" encoding=\"utf-8\"?><body><content>" + content + "(" + ver + ")</content><score>" + msgtemp + "</score><keys>"+keys+"</keys></body>";
+                string msg = "<?xml version=\"1.0\" encoding=\"utf-8\"?><body><content>" + content + "(" + ver + ")</content><score>" + score + "</score><keys>"+keys+"</keys></body>";
                 // Unicode here is UTF-16, two bytes per character for most text. About 100
                 // characters of fixed markup already use some 200 of the 1400 bytes, before
                 // version, key and comment.
