@@ -65,19 +65,19 @@ namespace CYDARA
 
         private void button_MouseLeave(object sender, EventArgs e)
         {
-            PictureBox pictureBox1 = (PictureBox)sender;
+            PictureBox btn = (PictureBox)sender;
             // The file name comes from the control's Name, so renaming a control needs matching _1
             // and _2 images.
-            Image image = pictureBox1.Image;
-            pictureBox1.Image = Image.FromFile(Program.path + "image\\SysNew\\" + pictureBox1.Name + "_1.png");
+            Image image = btn.Image;
+            btn.Image = Image.FromFile(Program.path + "image\\SysNew\\" + btn.Name + "_1.png");
             if (image != null) image.Dispose();
         }
 
         private void button_MouseMove(object sender, MouseEventArgs e)
         {
-            PictureBox pictureBox1 = (PictureBox)sender;
-            Image image = pictureBox1.Image;
-            pictureBox1.Image = Image.FromFile(Program.path + "image\\SysNew\\" + pictureBox1.Name + "_2.png");
+            PictureBox btn = (PictureBox)sender;
+            Image image = btn.Image;
+            btn.Image = Image.FromFile(Program.path + "image\\SysNew\\" + btn.Name + "_2.png");
             if (image != null) image.Dispose();
         }
 
