@@ -110,7 +110,7 @@ namespace CYDARA
                 // Unicode here is UTF-16, two bytes per character for most text. About 100
                 // characters of fixed markup already use some 200 of the 1400 bytes, before
                 // version, key and comment.
-                byte[] mg = UTF8Encoding.Unicode.GetBytes(msg);
+                byte[] mg = Encoding.Unicode.GetBytes(msg);
                 if (mg.Length < 1400)
                 {
                     this.socketServer.Send((byte)MessageType.Comment, 0, mg);
