@@ -26,8 +26,7 @@ namespace CYDARA
             btnMessage.Image = System.Drawing.Image.FromFile(Program.path + "image\\SysList\\btnMessage_1.png");
             btnComment.Image = System.Drawing.Image.FromFile(Program.path + "image\\SysList\\btnComment_1.png");
 
-            Uri url = new Uri("http://vi.trainingportal.example/GetMessageList.aspx?username=" + Account);
-            wbList.Url = url;
+            wbList.Url = new Uri("http://vi.trainingportal.example/GetMessageList.aspx?username=" + Account);
 
             // The region is the client rectangle shifted by client point (4,20)'s offset from the
             // window origin. With no border that offset is (4,20), so only x 4–834 and y 20–553 of
@@ -160,14 +159,12 @@ namespace CYDARA
 
         private void btnComment_Click(object sender, EventArgs e)
         {
-            Uri url = new Uri("http://vi.trainingportal.example/CommentList.aspx?username=" + Account);
-            wbList.Url = url;
+            wbList.Url = new Uri("http://vi.trainingportal.example/CommentList.aspx?username=" + Account);
         }
 
         private void btnMessage_Click(object sender, EventArgs e)
         {
-            Uri url = new Uri("http://vi.trainingportal.example/GetMessageList.aspx?username=" + Account);
-            wbList.Url = url;
+            wbList.Url = new Uri("http://vi.trainingportal.example/GetMessageList.aspx?username=" + Account);
         }
 
         #endregion
