@@ -153,8 +153,7 @@ namespace CYDARA
             this.cboOutput.Items.Insert(7, "7-caca 视频输出");
             // SelectedIndex must be 0..7, the range of the list inserted above; another stored
             // value throws ArgumentOutOfRangeException.
-            int sss = DBUtil.SysXml.GetVout(DBUtil.SysXml.Vout(Program.path));
-            this.cboOutput.SelectedIndex = sss;
+            this.cboOutput.SelectedIndex = DBUtil.SysXml.GetVout(DBUtil.SysXml.Vout(Program.path));
 
             string text = DBUtil.SysXml.Text(Program.path);
             if (text == "")
