@@ -164,7 +164,7 @@ namespace CYDARA
             {
                 this.txtBrowse.Text = text;
             }
-            string text2 = DBUtil.SysXml.Menu(Program.path);
+            string menu = DBUtil.SysXml.Menu(Program.path);
 
             if (DBUtil.SysXml.Mode(Program.path))
             {
@@ -212,7 +212,7 @@ namespace CYDARA
                 if (control is Panel)
                 {
                     Panel panel = (Panel)control;
-                    if (text2 == panel.Tag.ToString())
+                    if (menu == panel.Tag.ToString())
                     {
                         panel.Visible = true;
                     }
@@ -220,7 +220,7 @@ namespace CYDARA
                 if (control is UserControlEx.UserButton)
                 {
                     UserControlEx.UserButton userButton = (UserControlEx.UserButton)control;
-                    if (text2 == userButton.Tag.ToString())
+                    if (menu == userButton.Tag.ToString())
                     {
                         userButton.Image = Image.FromFile(Program.path + "image\\System\\btnLeft_3.png");
                     }
