@@ -332,8 +332,8 @@ namespace CYDARA
                 }
                 if (control is UserControlEx.UserButton)
                 {
-                    UserControlEx.UserButton userButton2 = (UserControlEx.UserButton)control;
-                    userButton2.Image = Image.FromFile(Program.path + "image\\System\\btnLeft_1.png");
+                    UserControlEx.UserButton button = (UserControlEx.UserButton)control;
+                    button.Image = Image.FromFile(Program.path + "image\\System\\btnLeft_1.png");
                 }
             }
             DBUtil.SysXml.SetMenu(Program.path, userButton.Tag.ToString());
