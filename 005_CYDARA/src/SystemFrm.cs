@@ -370,28 +370,28 @@ namespace CYDARA
         /// </summary>
         private void setSocketType()
         {
-            string temp = "-1";
+            string socketType = "-1";
             if (radSocket1.Checked)
             {
-                temp = "0";
+                socketType = "0";
             }else if (radSocket2.Checked)
             {
-                temp = "1";
+                socketType = "1";
             }
             else if (radHttp1.Checked)
             {
-                temp = "2";
+                socketType = "2";
             }
             else if (radHttp2.Checked)
             {
-                temp = "3";
+                socketType = "3";
             }
             else if (radHttp3.Checked)
             {
-                temp = "4";
+                socketType = "4";
             }
-            if(temp != "-1")
-                reset(temp);
+            if(socketType != "-1")
+                reset(socketType);
         }
         /// <summary>
         /// Equal to the stored code: just close. When getMode is true, any change asks for a
