@@ -461,17 +461,17 @@ namespace CYDARA
 
         private void btnSave_Click(object sender, System.EventArgs e)
 		{
-			string xml = SysXml.Vout(Program.path);
-			int num = SysXml.GetVout(xml);
+			string vout = SysXml.Vout(Program.path);
+			int num = SysXml.GetVout(vout);
 			// SystemEvent is raised only when the renderer index actually changed.
 			if (num != this.cboOutput.SelectedIndex)
 			{
-				xml = SysXml.GetVout(this.cboOutput.SelectedIndex);
-				SysXml.SetVout(Program.path, xml);
+				vout = SysXml.GetVout(this.cboOutput.SelectedIndex);
+				SysXml.SetVout(Program.path, vout);
 				System.EventHandler<SystemEventArgs> eventHandler = this.systemEventHandler;
 				if (eventHandler != null)
 				{
-					eventHandler(this, new SystemEventArgs(xml));
+					eventHandler(this, new SystemEventArgs(vout));
 				}
 			}
 			string a = SysXml.Text(Program.path);
