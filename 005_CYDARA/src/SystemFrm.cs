@@ -241,8 +241,7 @@ namespace CYDARA
         }
         private int getVersion()
         {
-            Version OSVersion = System.Environment.OSVersion.Version;
-            return OSVersion.Major;
+            return System.Environment.OSVersion.Version.Major;
         }
         private void SystemFrm_MouseDown(object sender, MouseEventArgs e)
         {
