@@ -106,8 +106,7 @@ namespace CYDARA.SocketFrm
 
         private int getVersion()
         {
-            System.Version version = System.Environment.OSVersion.Version;
-            return version.Major;
+            return System.Environment.OSVersion.Version.Major;
         }
         private void tmrShow_Tick(object sender, EventArgs e)
         {
