@@ -175,8 +175,7 @@ namespace CYDARA.SocketFrm
 
         private void lblleft_Click(object sender, EventArgs e)
         {
-            string path = ConfigurationManager.AppSettings["JCURL"];
-            Process.Start(path);
+            Process.Start(ConfigurationManager.AppSettings["JCURL"]);
             isClose = false;
         }
 
