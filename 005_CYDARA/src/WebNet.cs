@@ -26,16 +26,16 @@ namespace CYDARA
         {
             try
             {
-                XMLHTTP XMLHTTP1 = new XMLHTTPClass();
+                XMLHTTP request = new XMLHTTPClass();
                 if ("" != Url)
                 {
-                    XMLHTTP1.open("POST", Url, false, null, null);
+                    request.open("POST", Url, false, null, null);
                 } 
                 if (data != "")
                 {
-                    XMLHTTP1.send(data);
+                    request.send(data);
                 }
-                byte[] xxs = (byte[])XMLHTTP1.responseBody;
+                byte[] xxs = (byte[])request.responseBody;
                 string res = System.Text.Encoding.GetEncoding("GB2312").GetString(xxs).Trim();
                 return res;
             }
