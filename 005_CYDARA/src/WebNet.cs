@@ -35,8 +35,8 @@ namespace CYDARA
                 {
                     request.send(data);
                 }
-                byte[] xxs = (byte[])request.responseBody;
-                string res = System.Text.Encoding.GetEncoding("GB2312").GetString(xxs).Trim();
+                byte[] body = (byte[])request.responseBody;
+                string res = System.Text.Encoding.GetEncoding("GB2312").GetString(body).Trim();
                 return res;
             }
             catch (Exception)
