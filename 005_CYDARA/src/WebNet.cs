@@ -36,8 +36,7 @@ namespace CYDARA
                     request.send(data);
                 }
                 byte[] body = (byte[])request.responseBody;
-                string res = System.Text.Encoding.GetEncoding("GB2312").GetString(body).Trim();
-                return res;
+                return System.Text.Encoding.GetEncoding("GB2312").GetString(body).Trim();
             }
             catch (Exception)
             {
