@@ -60,8 +60,8 @@ namespace CYDARA
                 wr.Proxy = null;
                 wr.Method = "POST";
                 Stream dataS = wr.GetRequestStream();
-                byte[] byte1 = System.Text.Encoding.UTF8.GetBytes(data);
-                dataS.Write(byte1, 0, byte1.Length);
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
+                dataS.Write(bytes, 0, bytes.Length);
                 dataS.Flush();
                 dataS.Dispose();
                 WebResponse wp = wr.GetResponse();
