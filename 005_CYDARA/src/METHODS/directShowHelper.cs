@@ -1,7 +1,7 @@
 using System;
 
 using System.Windows.Forms;
-using QuarteTypeLib;
+using QuartzTypeLib;
 
 namespace CYDARA.METHODS
 {
