@@ -85,11 +85,11 @@ namespace CYDARA.METHODS
         /// <summary>
         /// 设置全屏播放
         /// </summary>
-        public void SetRenderWindow(Panel type)
+        public void SetRenderWindow(Panel vout)
         {
             // m_objVideoWindow must be non-null, so call this only after playing a file with
             // video, for example to refit the picture when the panel is resized.
-            m_objVideoWindow.SetWindowPosition(type.ClientRectangle.Left, type.ClientRectangle.Top, type.ClientRectangle.Width, type.ClientRectangle.Height);
+            m_objVideoWindow.SetWindowPosition(vout.ClientRectangle.Left, vout.ClientRectangle.Top, vout.ClientRectangle.Width, vout.ClientRectangle.Height);
         }
         private static string getPath(string path)
         {
@@ -112,7 +112,7 @@ namespace CYDARA.METHODS
         /// 使用directshow播放文件
         /// </summary>
         /// <param filepath="path">file path</param>
-        public void PlayFile(string filePath,Panel type)
+        public void PlayFile(string filePath,Panel vout)
         {
             // A graph still playing is stopped and released first (Stop runs CleanUp), so its
             // notify window and video owner are cleared.
@@ -129,11 +129,11 @@ namespace CYDARA.METHODS
                 m_objVideoWindow = m_objFilterGraph as IVideoWindow;
 
                 // Set the rendering window to the Panel we created
-                m_objVideoWindow.Owner = type.Handle.ToInt32();
+                m_objVideoWindow.Owner = vout.Handle.ToInt32();
                 // Set the rendering window style
                 m_objVideoWindow.WindowStyle = (WS_CHILD | WS_CLIPCHILDREN);
                 // Set the size and position of the window
-                m_objVideoWindow.SetWindowPosition(type.ClientRectangle.Left, type.ClientRectangle.Top, type.ClientRectangle.Width, type.ClientRectangle.Height);
+                m_objVideoWindow.SetWindowPosition(vout.ClientRectangle.Left, vout.ClientRectangle.Top, vout.ClientRectangle.Width, vout.ClientRectangle.Height);
               
             }
             catch (Exception)
@@ -148,7 +148,7 @@ namespace CYDARA.METHODS
             m_objMediaEventEx = m_objFilterGraph as IMediaEventEx;
             // Graph events are posted to the panel as WM_GRAPHNOTIFY; CleanUp clears this target
             // before the window handle is released.
-            m_objMediaEventEx.SetNotifyWindow(type.Handle.ToInt32(), WM_GRAPHNOTIFY, 0);
+            m_objMediaEventEx.SetNotifyWindow(vout.Handle.ToInt32(), WM_GRAPHNOTIFY, 0);
             // Get the IMediaControl interface
             m_objMediaControl = m_objFilterGraph;
             m_objMediaPosition = m_objFilterGraph as IMediaPosition;
