@@ -153,8 +153,7 @@ namespace CYDARA
             this.cboOutput.Items.Insert(7, "7-caca 视频输出");
             // SelectedIndex must be 0..7, the range of the list inserted above; another stored
             // value throws ArgumentOutOfRangeException.
-            int sss = DBUtil.SysXml.GetVout(DBUtil.SysXml.Vout(Program.path));
-            this.cboOutput.SelectedIndex = sss;
+            this.cboOutput.SelectedIndex = DBUtil.SysXml.GetVout(DBUtil.SysXml.Vout(Program.path));
 
             string text = DBUtil.SysXml.Text(Program.path);
             if (text == "")
@@ -165,7 +164,7 @@ namespace CYDARA
             {
                 this.txtBrowse.Text = text;
             }
-            string text2 = DBUtil.SysXml.Menu(Program.path);
+            string menu = DBUtil.SysXml.Menu(Program.path);
 
             if (DBUtil.SysXml.Mode(Program.path))
             {
@@ -213,7 +212,7 @@ namespace CYDARA
                 if (control is Panel)
                 {
                     Panel panel = (Panel)control;
-                    if (text2 == panel.Tag.ToString())
+                    if (menu == panel.Tag.ToString())
                     {
                         panel.Visible = true;
                     }
@@ -221,7 +220,7 @@ namespace CYDARA
                 if (control is UserControlEx.UserButton)
                 {
                     UserControlEx.UserButton userButton = (UserControlEx.UserButton)control;
-                    if (text2 == userButton.Tag.ToString())
+                    if (menu == userButton.Tag.ToString())
                     {
                         userButton.Image = Image.FromFile(Program.path + "image\\System\\btnLeft_3.png");
                     }
@@ -242,8 +241,7 @@ namespace CYDARA
         }
         private int getVersion()
         {
-            Version OSVersion = System.Environment.OSVersion.Version;
-            return OSVersion.Major;
+            return System.Environment.OSVersion.Version.Major;
         }
         private void SystemFrm_MouseDown(object sender, MouseEventArgs e)
         {
@@ -333,8 +331,8 @@ namespace CYDARA
                 }
                 if (control is UserControlEx.UserButton)
                 {
-                    UserControlEx.UserButton userButton2 = (UserControlEx.UserButton)control;
-                    userButton2.Image = Image.FromFile(Program.path + "image\\System\\btnLeft_1.png");
+                    UserControlEx.UserButton button = (UserControlEx.UserButton)control;
+                    button.Image = Image.FromFile(Program.path + "image\\System\\btnLeft_1.png");
                 }
             }
             DBUtil.SysXml.SetMenu(Program.path, userButton.Tag.ToString());
@@ -371,28 +369,28 @@ namespace CYDARA
         /// </summary>
         private void setSocketType()
         {
-            string temp = "-1";
+            string socketType = "-1";
             if (radSocket1.Checked)
             {
-                temp = "0";
+                socketType = "0";
             }else if (radSocket2.Checked)
             {
-                temp = "1";
+                socketType = "1";
             }
             else if (radHttp1.Checked)
             {
-                temp = "2";
+                socketType = "2";
             }
             else if (radHttp2.Checked)
             {
-                temp = "3";
+                socketType = "3";
             }
             else if (radHttp3.Checked)
             {
-                temp = "4";
+                socketType = "4";
             }
-            if(temp != "-1")
-                reset(temp);
+            if(socketType != "-1")
+                reset(socketType);
         }
         /// <summary>
         /// Equal to the stored code: just close. When getMode is true, any change asks for a
@@ -462,17 +460,17 @@ namespace CYDARA
 
         private void btnSave_Click(object sender, System.EventArgs e)
 		{
-			string xml = SysXml.Vout(Program.path);
-			int num = SysXml.GetVout(xml);
+			string vout = SysXml.Vout(Program.path);
+			int num = SysXml.GetVout(vout);
 			// SystemEvent is raised only when the renderer index actually changed.
 			if (num != this.cboOutput.SelectedIndex)
 			{
-				xml = SysXml.GetVout(this.cboOutput.SelectedIndex);
-				SysXml.SetVout(Program.path, xml);
+				vout = SysXml.GetVout(this.cboOutput.SelectedIndex);
+				SysXml.SetVout(Program.path, vout);
 				System.EventHandler<SystemEventArgs> eventHandler = this.systemEventHandler;
 				if (eventHandler != null)
 				{
-					eventHandler(this, new SystemEventArgs(xml));
+					eventHandler(this, new SystemEventArgs(vout));
 				}
 			}
 			string a = SysXml.Text(Program.path);

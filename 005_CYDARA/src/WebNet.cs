@@ -26,18 +26,17 @@ namespace CYDARA
         {
             try
             {
-                XMLHTTP XMLHTTP1 = new XMLHTTPClass();
+                XMLHTTP request = new XMLHTTPClass();
                 if ("" != Url)
                 {
-                    XMLHTTP1.open("POST", Url, false, null, null);
+                    request.open("POST", Url, false, null, null);
                 } 
                 if (data != "")
                 {
-                    XMLHTTP1.send(data);
+                    request.send(data);
                 }
-                byte[] xxs = (byte[])XMLHTTP1.responseBody;
-                string res = System.Text.Encoding.GetEncoding("GB2312").GetString(xxs).Trim();
-                return res;
+                byte[] body = (byte[])request.responseBody;
+                return System.Text.Encoding.GetEncoding("GB2312").GetString(body).Trim();
             }
             catch (Exception)
             {
@@ -61,8 +60,8 @@ namespace CYDARA
                 wr.Proxy = null;
                 wr.Method = "POST";
                 Stream dataS = wr.GetRequestStream();
-                byte[] byte1 = System.Text.Encoding.UTF8.GetBytes(data);
-                dataS.Write(byte1, 0, byte1.Length);
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
+                dataS.Write(bytes, 0, bytes.Length);
                 dataS.Flush();
                 dataS.Dispose();
                 WebResponse wp = wr.GetResponse();

@@ -106,8 +106,7 @@ namespace CYDARA.SocketFrm
 
         private int getVersion()
         {
-            System.Version version = System.Environment.OSVersion.Version;
-            return version.Major;
+            return System.Environment.OSVersion.Version.Major;
         }
         private void tmrShow_Tick(object sender, EventArgs e)
         {
@@ -176,8 +175,7 @@ namespace CYDARA.SocketFrm
 
         private void lblleft_Click(object sender, EventArgs e)
         {
-            string path = ConfigurationManager.AppSettings["JCURL"];
-            Process.Start(path);
+            Process.Start(ConfigurationManager.AppSettings["JCURL"]);
             isClose = false;
         }
 
