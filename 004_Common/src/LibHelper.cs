@@ -106,10 +106,10 @@ namespace Common
 
         public static string ReadXML(string path)
         {
-            System.IO.StreamReader oSreamWriter = new System.IO.StreamReader(path);
+            System.IO.StreamReader reader = new System.IO.StreamReader(path);
             try
             {
-                string strT = oSreamWriter.ReadToEnd();
+                string strT = reader.ReadToEnd();
 
                 strT = Decryption(strT);
                 return strT;
@@ -120,7 +120,7 @@ namespace Common
             }
             finally
             {
-                oSreamWriter.Close();
+                reader.Close();
             }
         }
     }
