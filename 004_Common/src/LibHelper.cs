@@ -19,11 +19,11 @@ namespace Common
             }
             byte[] bKey = System.Text.Encoding.ASCII.GetBytes(key);
             byte[] bBuff = System.Text.Encoding.Default.GetBytes(buf);
-            DESCryptoServiceProvider m_default = new DESCryptoServiceProvider();
-            m_default.Key = bKey;
-            m_default.IV = bKey;
+            DESCryptoServiceProvider m_des = new DESCryptoServiceProvider();
+            m_des.Key = bKey;
+            m_des.IV = bKey;
             MemoryStream m_stream = new MemoryStream();
-            CryptoStream m_encrypt = new CryptoStream(m_stream, m_default.CreateEncryptor(), CryptoStreamMode.Write);
+            CryptoStream m_encrypt = new CryptoStream(m_stream, m_des.CreateEncryptor(), CryptoStreamMode.Write);
 
             m_encrypt.Write(bBuff, 0, bBuff.Length);
             m_encrypt.FlushFinalBlock();
@@ -83,12 +83,12 @@ namespace Common
                 bBuff[i] = (byte)j;
 
             }
-            DESCryptoServiceProvider m_default = new DESCryptoServiceProvider();
+            DESCryptoServiceProvider m_des = new DESCryptoServiceProvider();
 
-            m_default.Key = bKey;
-            m_default.IV = bKey;
+            m_des.Key = bKey;
+            m_des.IV = bKey;
             MemoryStream m_stream = new MemoryStream();
-            CryptoStream m_decrypt = new CryptoStream(m_stream, m_default.CreateDecryptor(), CryptoStreamMode.Write);
+            CryptoStream m_decrypt = new CryptoStream(m_stream, m_des.CreateDecryptor(), CryptoStreamMode.Write);
 
             m_decrypt.Write(bBuff, 0, bBuff.Length);
             m_decrypt.FlushFinalBlock();
