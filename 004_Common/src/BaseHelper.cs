@@ -197,10 +197,10 @@ namespace Common
         public static string FileName(string path)
         {
             DirectoryInfo dir = new DirectoryInfo(path);
-            FileInfo[] dirs = dir.GetFiles();
-            if (dirs.Length > 0)
+            FileInfo[] files = dir.GetFiles();
+            if (files.Length > 0)
             {
-                return dirs[0].FullName;
+                return files[0].FullName;
             }
             else
             {
@@ -223,8 +223,8 @@ namespace Common
 
 
             DirectoryInfo dir = new DirectoryInfo(path + "upload\\data");
-            FileInfo[] dirs = dir.GetFiles();
-            foreach (FileInfo info in dirs)
+            FileInfo[] files = dir.GetFiles();
+            foreach (FileInfo info in files)
             {
                 string sourceFileName = info.FullName;
                 string name = Path.GetFileName(sourceFileName);
