@@ -260,8 +260,8 @@ namespace Common
                         string fileName = Path.GetFileName(destFileName);
 
                         string fileN = Path.GetFileNameWithoutExtension(fileName);
-                        string fells = Path.GetExtension(fileName);
-                        string destFileNa = path + "\\" + fileN + "_" + i + fells;
+                        string extension = Path.GetExtension(fileName);
+                        string destFileNa = path + "\\" + fileN + "_" + i + extension;
                         if (File.Exists(destFileNa) == false)
                         {
                             File.Move(sourceFileName, destFileNa);
