@@ -111,14 +111,14 @@ namespace Common
         /// <summary>
         /// 快进快退 0:后退 1：前进
         /// </summary>
-        /// <param name="flag"></param>
-        public void SeekWard(int flag)
+        /// <param name="direction"></param>
+        public void SeekWard(int direction)
         {
-            if (flag == 0)
+            if (direction == 0)
             {
                 SeekBackward();
             }
-            else if (flag==1)
+            else if (direction==1)
             {
                 SeekForward();
             }
