@@ -189,10 +189,10 @@ namespace Common
         /// <summary>
         /// 全屏播放
         /// </summary>
-        /// <param name="istrue"></param>
-        public void SetFullScreen(Boolean istrue)
+        /// <param name="fullScreen"></param>
+        public void SetFullScreen(Boolean fullScreen)
         {
-            LibVlcAPI.libvlc_set_fullscreen(libvlc_media_player_, istrue ? 1 : 0);            
+            LibVlcAPI.libvlc_set_fullscreen(libvlc_media_player_, fullScreen ? 1 : 0);            
         }
 
         /// <summary>
