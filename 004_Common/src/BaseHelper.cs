@@ -197,10 +197,10 @@ namespace Common
         public static string FileName(string path)
         {
             DirectoryInfo dir = new DirectoryInfo(path);
-            FileInfo[] dirs = dir.GetFiles();
-            if (dirs.Length > 0)
+            FileInfo[] files = dir.GetFiles();
+            if (files.Length > 0)
             {
-                return dirs[0].FullName;
+                return files[0].FullName;
             }
             else
             {
@@ -223,8 +223,8 @@ namespace Common
 
 
             DirectoryInfo dir = new DirectoryInfo(path + "upload\\data");
-            FileInfo[] dirs = dir.GetFiles();
-            foreach (FileInfo info in dirs)
+            FileInfo[] files = dir.GetFiles();
+            foreach (FileInfo info in files)
             {
                 string sourceFileName = info.FullName;
                 string name = Path.GetFileName(sourceFileName);
@@ -260,8 +260,8 @@ namespace Common
                         string fileName = Path.GetFileName(destFileName);
 
                         string fileN = Path.GetFileNameWithoutExtension(fileName);
-                        string fells = Path.GetExtension(fileName);
-                        string destFileNa = path + "\\" + fileN + "_" + i + fells;
+                        string extension = Path.GetExtension(fileName);
+                        string destFileNa = path + "\\" + fileN + "_" + i + extension;
                         if (File.Exists(destFileNa) == false)
                         {
                             File.Move(sourceFileName, destFileNa);

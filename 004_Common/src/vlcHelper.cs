@@ -111,14 +111,14 @@ namespace Common
         /// <summary>
         /// 快进快退 0:后退 1：前进
         /// </summary>
-        /// <param name="flag"></param>
-        public void SeekWard(int flag)
+        /// <param name="direction"></param>
+        public void SeekWard(int direction)
         {
-            if (flag == 0)
+            if (direction == 0)
             {
                 SeekBackward();
             }
-            else if (flag==1)
+            else if (direction==1)
             {
                 SeekForward();
             }
@@ -189,10 +189,10 @@ namespace Common
         /// <summary>
         /// 全屏播放
         /// </summary>
-        /// <param name="istrue"></param>
-        public void SetFullScreen(Boolean istrue)
+        /// <param name="fullScreen"></param>
+        public void SetFullScreen(Boolean fullScreen)
         {
-            LibVlcAPI.libvlc_set_fullscreen(libvlc_media_player_, istrue ? 1 : 0);            
+            LibVlcAPI.libvlc_set_fullscreen(libvlc_media_player_, fullScreen ? 1 : 0);            
         }
 
         /// <summary>
