@@ -460,7 +460,7 @@ namespace DBUtil
                 XmlNode root = XD.DocumentElement;
                 //设定播放节目ID
                 int currentId = 0;
-                bool flag = true;
+                bool searching = true;
                 // Walks backwards. Once the current entry is found, the first earlier non-child
                 // entry with a smaller ID becomes current. For example, with IDs 1, 2 (child), 3
                 // and 3 current, 2 is skipped and 1 is chosen.
@@ -480,17 +480,17 @@ namespace DBUtil
                     // currentId != 0 stops entries seen before the current one from matching.
                     if (currentId > ID && currentId != 0 && !childNode)
                     {
-                        if (flag)
+                        if (searching)
                         {
                             root.ChildNodes[i].SelectSingleNode("DoubleClick").InnerText = "true";
                             video.ID = ID;
                             video.Path = root.ChildNodes[i].SelectSingleNode("Path").InnerText;
-                            flag = false;
+                            searching = false;
                         }
                     }
                 }
                 //保存XML
-                if (!flag)
+                if (!searching)
                 {
                     XD.Save(path);
                 }
@@ -565,7 +565,7 @@ namespace DBUtil
                 XmlNode root = XD.DocumentElement;
                 //设定播放节目ID
                 int currentId = 0;
-                bool flag = true;
+                bool searching = true;
                 // Mirror of GetMediaByBack walking forwards. For example, with IDs 1, 2 (child), 3
                 // and 1 current, entry 3 is chosen.
                 foreach (XmlNode incNode in root.ChildNodes)
@@ -581,17 +581,17 @@ namespace DBUtil
                     }
                     if (currentId < ID && currentId!=0 && !childNode)
                     {
-                        if (flag)
+                        if (searching)
                         {
                             incNode.SelectSingleNode("DoubleClick").InnerText = "true";
                             video.ID = ID;
                             video.Path = incNode.SelectSingleNode("Path").InnerText;
-                            flag = false;
+                            searching = false;
                         }
                     }
                 }
                 //保存XML
-                if (!flag)
+                if (!searching)
                 {
                     XD.Save(path);
                 }
