@@ -679,9 +679,9 @@ namespace DBUtil
                 }
                 // A new Random per call is seeded from the clock, so calls in quick succession can
                 // return the same entry.
-                Random currentCode = new Random();
+                Random random = new Random();
                 // The upper bound of Next is exclusive, so the index ranges from 0 to Count-1.
-                int randomNumber = currentCode.Next(0, RandomVideo.Count);
+                int randomNumber = random.Next(0, RandomVideo.Count);
 
                 //选择节点
                 XmlNode media = (XmlElement)XD.SelectSingleNode("/body/media[ID='" + RandomVideo[randomNumber] + "']");
