@@ -716,8 +716,7 @@ namespace DBUtil
                 //选择播放节点
                 XmlNode root = XD.DocumentElement;
                 // Counts every child node of the root, not only media elements.
-                int counrNode = root.ChildNodes.Count;
-                return counrNode;
+                return root.ChildNodes.Count;
             }
             return 0;
         }
