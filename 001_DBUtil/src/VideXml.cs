@@ -117,14 +117,14 @@ namespace DBUtil
                         }
                     }
                     //查询节目的排序
-                    int mediaCountInsert = XD.GetElementsByTagName("ID").Count;
+                    int mediaCount = XD.GetElementsByTagName("ID").Count;
                     int number = 0;
-                    if (mediaCountInsert != 0)
+                    if (mediaCount != 0)
                     {
-                        XmlNodeList mediaOrderListInsert = XD.GetElementsByTagName("ID");
-                        XmlNode mediaorderNodeInsert = mediaOrderListInsert[mediaCountInsert - 1];
+                        XmlNodeList mediaOrderList = XD.GetElementsByTagName("ID");
+                        XmlNode mediaOrderNode = mediaOrderList[mediaCount - 1];
                         // ChildNodes[0] is the text node inside the ID element.
-                        number = Convert.ToInt32(mediaorderNodeInsert.ChildNodes[0].InnerText) + 1;
+                        number = Convert.ToInt32(mediaOrderNode.ChildNodes[0].InnerText) + 1;
                     }
                     else
                     {
