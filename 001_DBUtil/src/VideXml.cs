@@ -421,7 +421,7 @@ namespace DBUtil
                 //选择节点
                 XmlNode body = XD.SelectSingleNode("body");
                 //选择查找的节点
-                XmlNode media = (XmlElement)body.SelectSingleNode("/body/media[ID='" + id + "']");
+                XmlNode media = body.SelectSingleNode("/body/media[ID='" + id + "']");
                 // When the entry or the file is missing, a default entity is returned, never null.
                 // This method has no catch, so an unreadable file throws.
                 if (media != null)
@@ -684,7 +684,7 @@ namespace DBUtil
                 int randomNumber = random.Next(0, RandomVideo.Count);
 
                 //选择节点
-                XmlNode media = (XmlElement)XD.SelectSingleNode("/body/media[ID='" + RandomVideo[randomNumber] + "']");
+                XmlNode media = XD.SelectSingleNode("/body/media[ID='" + RandomVideo[randomNumber] + "']");
                 // If IDs repeat, the XPath picks the first entry with that ID.
                 video.ID = Convert.ToInt32(media.SelectSingleNode("ID").InnerText);
                 video.Name = media.SelectSingleNode("Name").InnerText;
