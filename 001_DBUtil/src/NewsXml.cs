@@ -160,7 +160,7 @@ namespace DBUtil
             //导入XML文件
             XD.Load(path);
             //选择输出节点
-            XmlNode output = (XmlElement)XD.SelectSingleNode("/jcxml/output");
+            XmlNode output = XD.SelectSingleNode("/jcxml/output");
             //创建新闻
             News news = new News();
             // Expects a jcxml root with an output child holding loginname, type, comment and
