@@ -32,7 +32,7 @@ namespace DBUtil
                     XD.Load(path);
 
                     //选择节点
-                    XmlNode incNode = XD.SelectSingleNode("body");
+                    XmlNode body = XD.SelectSingleNode("body");
                     //创建节点
                     XmlElement xmlElem = XD.CreateElement("log");
                     xmlElem.AppendChild(XD.CreateElement("title")).InnerText=title;
@@ -41,7 +41,7 @@ namespace DBUtil
                     // the current culture.
                     xmlElem.AppendChild(XD.CreateElement("data")).InnerText = DateTime.Now.ToString();
                     //插入XML节点
-                    incNode.AppendChild(xmlElem);
+                    body.AppendChild(xmlElem);
                     //保存XML
                     XD.Save(path);
                 }
@@ -59,14 +59,14 @@ namespace DBUtil
                 //生成节点
                 XD.AppendChild(XD.CreateElement("body"));
                 //选择节点
-                XmlNode incNode = XD.SelectSingleNode("body");
+                XmlNode body = XD.SelectSingleNode("body");
                 //创建节点
                 XmlElement xmlElem = XD.CreateElement("log");
                 xmlElem.AppendChild(XD.CreateElement("title")).InnerText = title;
                 xmlElem.AppendChild(XD.CreateElement("error")).InnerText = error;
                 xmlElem.AppendChild(XD.CreateElement("data")).InnerText = DateTime.Now.ToString();
                 //插入XML节点
-                incNode.AppendChild(xmlElem);
+                body.AppendChild(xmlElem);
                 //保存XML
                 XD.Save(path);
             }
