@@ -657,7 +657,7 @@ namespace CYDARA
             }
             
             List<DBUtil.popNews> PopNewsList = new List<DBUtil.popNews>();
-            PopNewsList = DBUtil.Xml.popNewsXML.GetNewsList2(response);
+            PopNewsList = DBUtil.Xml.popNewsXML.GetNewsListFromXml(response);
             if (null != PopNewsList)
             {
                 for (int i = 0; i < PopNewsList.Count; i++)

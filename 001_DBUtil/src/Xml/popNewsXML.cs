@@ -32,7 +32,7 @@ namespace DBUtil.Xml
         /// <summary>
         /// 读取 HTTP 返回的消息列表
         /// </summary>
-        public static List<popNews> GetNewsList2(string xml)
+        public static List<popNews> GetNewsListFromXml(string xml)
         {
             try
             {
