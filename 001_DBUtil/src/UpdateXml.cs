@@ -16,7 +16,7 @@ namespace DBUtil
         /// 保存升级通知到 data\update.db,比较版本
         /// </summary>
         /// <returns>服务器版本较新返回 1,否则 0;通知无法解析返回 -1</returns>
-        public static int Equals(string path, string data, string version)
+        public static int CompareVersion(string path, string data, string version)
         {
             try
             {

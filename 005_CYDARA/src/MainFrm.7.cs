@@ -31,7 +31,7 @@ namespace CYDARA
                 // A result of 1 means a newer version exists and 0 means none. Any other result
                 // falls through and nothing is done. The comparison runs again in the else-if
                 // below, so the files are read twice for a 0 result.
-                if (UpdateXml.Equals(Program.path, e.Data, setup.Config.Version()) == 1)
+                if (UpdateXml.CompareVersion(Program.path, e.Data, setup.Config.Version()) == 1)
                 {//有版本更新
                     Process p = new Process();
                     p.StartInfo.FileName = Program.path + "JCUpdate.exe";
@@ -41,7 +41,7 @@ namespace CYDARA
                     // The updater keeps running on its own once this process has ended.
                     Application.Exit();
                 }
-                else if (UpdateXml.Equals(Program.path, e.Data, setup.Config.Version()) == 0)
+                else if (UpdateXml.CompareVersion(Program.path, e.Data, setup.Config.Version()) == 0)
                 {//没有版本更新
                    
                       // Each entry in the list goes out as its own request. An empty list sends
