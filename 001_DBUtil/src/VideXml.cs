@@ -727,7 +727,7 @@ namespace DBUtil
         /// <param name="path">程序目录</param>
         /// <param name="name">名称</param>
         /// <returns>不存在返回true,已经存在返回false</returns>
-        public static bool FileByNode(string path,string name)
+        public static bool IsNewName(string path,string name)
         {
             //检测程序数据文件夹
             if (!Directory.Exists(path + @"data"))

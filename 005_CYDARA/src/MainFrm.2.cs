@@ -432,7 +432,7 @@ namespace CYDARA
                     string FolderPath = FolderBrowser.SelectedPath;
                     string FolderName = System.IO.Path.GetFileName(FolderPath);
                     //查询是否已经添加重复 已添加返回true 未添加返回false 添加此视频文件名不可重复
-                    if (DBUtil.VideXml.FileByNode(Program.path, FolderName))
+                    if (DBUtil.VideXml.IsNewName(Program.path, FolderName))
                     {
                         DirectoryInfo TheFolder = new DirectoryInfo(FolderPath);
                         //文件夹包含视频文件

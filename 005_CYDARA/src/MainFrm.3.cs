@@ -19,7 +19,7 @@ namespace CYDARA
                 //获取文件名
                 string FileName = System.IO.Path.GetFileName(FilePath);
                 //查询是否已经添加过 已添加返回true 未添加返回false 添加此视频文件名不可重复
-                if (DBUtil.VideXml.FileByNode(Program.path, FileName))
+                if (DBUtil.VideXml.IsNewName(Program.path, FileName))
                 {
                     //查找单一视频文件信息
                     DBUtil.Video fileInfo1 = new DBUtil.Video();

@@ -389,12 +389,12 @@ namespace CYDARA
                 #endregion
 
                 #region [打开方式播放]
-                // When VideXml.FileByNode returns true, a new root entry is inserted and marked to
+                // When VideXml.IsNewName returns true, a new root entry is inserted and marked to
                 // play. Otherwise the existing entry is modified by name.
                 if (args != null)
                 {
                     string name = Path.GetFileName(args);
-                    if (VideXml.FileByNode(Program.path, name))
+                    if (VideXml.IsNewName(Program.path, name))
                     {
                         Video v = new Video();
                         v.Name = name;
