@@ -117,14 +117,14 @@ namespace DBUtil
                         }
                     }
                     //查询节目的排序
-                    int mediaCountInsert = XD.GetElementsByTagName("ID").Count;
+                    int mediaCount = XD.GetElementsByTagName("ID").Count;
                     int number = 0;
-                    if (mediaCountInsert != 0)
+                    if (mediaCount != 0)
                     {
-                        XmlNodeList mediaOrderListInsert = XD.GetElementsByTagName("ID");
-                        XmlNode mediaorderNodeInsert = mediaOrderListInsert[mediaCountInsert - 1];
+                        XmlNodeList mediaOrderList = XD.GetElementsByTagName("ID");
+                        XmlNode mediaOrderNode = mediaOrderList[mediaCount - 1];
                         // ChildNodes[0] is the text node inside the ID element.
-                        number = Convert.ToInt32(mediaorderNodeInsert.ChildNodes[0].InnerText) + 1;
+                        number = Convert.ToInt32(mediaOrderNode.ChildNodes[0].InnerText) + 1;
                     }
                     else
                     {
@@ -421,7 +421,7 @@ namespace DBUtil
                 //选择节点
                 XmlNode body = XD.SelectSingleNode("body");
                 //选择查找的节点
-                XmlNode media = (XmlElement)body.SelectSingleNode("/body/media[ID='" + id + "']");
+                XmlNode media = body.SelectSingleNode("/body/media[ID='" + id + "']");
                 // When the entry or the file is missing, a default entity is returned, never null.
                 // This method has no catch, so an unreadable file throws.
                 if (media != null)
@@ -460,7 +460,7 @@ namespace DBUtil
                 XmlNode root = XD.DocumentElement;
                 //设定播放节目ID
                 int currentId = 0;
-                bool flag = true;
+                bool searching = true;
                 // Walks backwards. Once the current entry is found, the first earlier non-child
                 // entry with a smaller ID becomes current. For example, with IDs 1, 2 (child), 3
                 // and 3 current, 2 is skipped and 1 is chosen.
@@ -480,17 +480,17 @@ namespace DBUtil
                     // currentId != 0 stops entries seen before the current one from matching.
                     if (currentId > ID && currentId != 0 && !childNode)
                     {
-                        if (flag)
+                        if (searching)
                         {
                             root.ChildNodes[i].SelectSingleNode("DoubleClick").InnerText = "true";
                             video.ID = ID;
                             video.Path = root.ChildNodes[i].SelectSingleNode("Path").InnerText;
-                            flag = false;
+                            searching = false;
                         }
                     }
                 }
                 //保存XML
-                if (!flag)
+                if (!searching)
                 {
                     XD.Save(path);
                 }
@@ -565,7 +565,7 @@ namespace DBUtil
                 XmlNode root = XD.DocumentElement;
                 //设定播放节目ID
                 int currentId = 0;
-                bool flag = true;
+                bool searching = true;
                 // Mirror of GetMediaByBack walking forwards. For example, with IDs 1, 2 (child), 3
                 // and 1 current, entry 3 is chosen.
                 foreach (XmlNode incNode in root.ChildNodes)
@@ -581,17 +581,17 @@ namespace DBUtil
                     }
                     if (currentId < ID && currentId!=0 && !childNode)
                     {
-                        if (flag)
+                        if (searching)
                         {
                             incNode.SelectSingleNode("DoubleClick").InnerText = "true";
                             video.ID = ID;
                             video.Path = incNode.SelectSingleNode("Path").InnerText;
-                            flag = false;
+                            searching = false;
                         }
                     }
                 }
                 //保存XML
-                if (!flag)
+                if (!searching)
                 {
                     XD.Save(path);
                 }
@@ -679,12 +679,12 @@ namespace DBUtil
                 }
                 // A new Random per call is seeded from the clock, so calls in quick succession can
                 // return the same entry.
-                Random currentCode = new Random();
+                Random random = new Random();
                 // The upper bound of Next is exclusive, so the index ranges from 0 to Count-1.
-                int randomNumber = currentCode.Next(0, RandomVideo.Count);
+                int randomNumber = random.Next(0, RandomVideo.Count);
 
                 //选择节点
-                XmlNode media = (XmlElement)XD.SelectSingleNode("/body/media[ID='" + RandomVideo[randomNumber] + "']");
+                XmlNode media = XD.SelectSingleNode("/body/media[ID='" + RandomVideo[randomNumber] + "']");
                 // If IDs repeat, the XPath picks the first entry with that ID.
                 video.ID = Convert.ToInt32(media.SelectSingleNode("ID").InnerText);
                 video.Name = media.SelectSingleNode("Name").InnerText;
@@ -716,8 +716,7 @@ namespace DBUtil
                 //选择播放节点
                 XmlNode root = XD.DocumentElement;
                 // Counts every child node of the root, not only media elements.
-                int counrNode = root.ChildNodes.Count;
-                return counrNode;
+                return root.ChildNodes.Count;
             }
             return 0;
         }
@@ -728,7 +727,7 @@ namespace DBUtil
         /// <param name="path">程序目录</param>
         /// <param name="name">名称</param>
         /// <returns>不存在返回true,已经存在返回false</returns>
-        public static bool FileByNode(string path,string name)
+        public static bool IsNewName(string path,string name)
         {
             //检测程序数据文件夹
             if (!Directory.Exists(path + @"data"))
