@@ -83,7 +83,7 @@ namespace Service
 
                 state.RemoteEP = RemoteEP;
 
-                socket.BeginReceiveFrom(state.buffer, 0, 65507, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state);// 数据接收方法
+                socket.BeginReceiveFrom(state.buffer, 0, StateObject.BufferSize, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state);// 数据接收方法
                 
                 Console.ReadLine();          
             }
@@ -130,11 +130,11 @@ namespace Service
 
                 AsyncEvent.BeginInvoke(NewData, state.RemoteEP, new AsyncCallback(CallReceive), AsyncEvent);
 
-                listener.BeginReceiveFrom(state.buffer, 0, 65507, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state); // 、递归机制继续接收数据           
+                listener.BeginReceiveFrom(state.buffer, 0, StateObject.BufferSize, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state); // 、递归机制继续接收数据           
             }
             else
             {
-                listener.BeginReceiveFrom(state.buffer, 0, 65507, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state);// 、递归机制继续接收数据    
+                listener.BeginReceiveFrom(state.buffer, 0, StateObject.BufferSize, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state);// 、递归机制继续接收数据    
             }
         }
 
