@@ -138,7 +138,7 @@ namespace Service
                     }
                     // Entries whose first data byte is 48 (0x30, MessageType.One) time out after
                     // 30 seconds. All others time out after 1 minute.
-                    if (item.Data[0] == 48)
+                    if (item.Data[0] == (byte)MessageType.One)
                     {
                         DateTime newTime;
                         DateTime oldTime=DateTime.Now;
