@@ -59,7 +59,7 @@ namespace Service
 
                 IPEndPoint RemotePoint = new IPEndPoint(IPAddress.Any, 0);                // 远程客户端地址
 
-                EndPoint RemoteEP = (EndPoint)RemotePoint;
+                EndPoint RemoteEP = RemotePoint;
 
                 uint UDP_IN = 0x80000000;
                 uint UDP_TIMEOUT = 0x18000000;
