@@ -61,13 +61,13 @@ namespace Service
 
                 EndPoint RemoteEP = RemotePoint;
 
-                uint UDP_IN = 0x80000000;
-                uint UDP_TIMEOUT = 0x18000000;
+                uint IOC_IN = 0x80000000;
+                uint IOC_VENDOR = 0x18000000;
 
                 try
                 {
                     socket.IOControl(                   
-                        unchecked((int)(UDP_IN | UDP_TIMEOUT | 0x0c)),
+                        unchecked((int)(IOC_IN | IOC_VENDOR | 0x0c)),
                         new byte[] { Convert.ToByte(false) },// False = 关闭 UDP 记录，true = 重新打开UDP记录 
                         null
                     ); 
