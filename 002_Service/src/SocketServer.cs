@@ -284,9 +284,9 @@ namespace Service
 
             name_ = name;
 
-            bool flag = Send((byte)MessageType.Online, 0, Encoding.Unicode.GetBytes(xml));
+            bool sent = Send((byte)MessageType.Online, 0, Encoding.Unicode.GetBytes(xml));
 
-            if (!flag)
+            if (!sent)
             {
                 EventHandler<ReceiveEventArgs> Event = Socket_Accept;
 
