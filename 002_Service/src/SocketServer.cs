@@ -319,27 +319,27 @@ namespace Service
 
             EndPoint RemoteEP = userPackage.RemoteIP;
 
-            DataType value = new DataType();
+            DataType dataType = new DataType();
 
-            value.NumBer = sendpackage.Serial;
+            dataType.NumBer = sendpackage.Serial;
 
-            value.Data = Data;
+            dataType.Data = Data;
 
-            value.RemoteEP = RemoteEP;
+            dataType.RemoteEP = RemoteEP;
 
-            value.SendTime = DateTime.Now;
+            dataType.SendTime = DateTime.Now;
 
-            value.OnData = true;
+            dataType.OnData = true;
 
-            value.FileName = FileName;
+            dataType.FileName = FileName;
 
-            value.FilePath = FilePath;
+            dataType.FilePath = FilePath;
 
-            value.PacketCount = PacketCount;
+            dataType.PacketCount = PacketCount;
 
-            value.Hash = HASH;
+            dataType.Hash = HASH;
 
-            if (dataPackage.Insert(sendpackage.Serial, value))
+            if (dataPackage.Insert(sendpackage.Serial, dataType))
             {   
                 socket.SendTo(Data, 0, Data.Length, SocketFlags.None, RemoteEP);
             }
@@ -366,21 +366,21 @@ namespace Service
 
                 Byte[] package = sendpackage.GetPackageData();
 
-                DataType value = new DataType();
+                DataType dataType = new DataType();
 
-                value.MessageType = (MessageType)Decree;
+                dataType.MessageType = (MessageType)Decree;
 
-                value.NumBer = SerialNumBer;
+                dataType.NumBer = SerialNumBer;
 
-                value.Data = package;
+                dataType.Data = package;
 
-                value.RemoteEP = RemoteEP;
+                dataType.RemoteEP = RemoteEP;
 
-                value.SendTime = DateTime.Now;
+                dataType.SendTime = DateTime.Now;
 
-                value.OnData = true;
+                dataType.OnData = true;
 
-                if (dataPackage.Insert(sendpackage.Serial, value))
+                if (dataPackage.Insert(sendpackage.Serial, dataType))
                 {
                     try
                     {
