@@ -32,7 +32,7 @@ namespace Service
 
         private string name_;
 
-        private int interval_;
+        private int heartbeatCount_;
         
         public SocketServer(int Port, int DataSize, string Path, string RemoteIP)
         {
@@ -441,9 +441,9 @@ namespace Service
         {
             Send((Byte)MessageType.Heartbeat, 0, Encoding.Unicode.GetBytes("心跳包"));
 
-            this.interval_ ++;
+            this.heartbeatCount_ ++;
 
-            if (this.interval_ == 3 || this.interval_ % 120 == 0)
+            if (this.heartbeatCount_ == 3 || this.heartbeatCount_ % 120 == 0)
             {
                 // 获取最新的1条消息
                 RequestNews(this.name_);
