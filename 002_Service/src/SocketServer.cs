@@ -24,7 +24,7 @@ namespace Service
 
         private int DataSize;                   // 缓冲区大小
 
-        private int FileSize;                   // 分包大小
+        private int FilePacketSize;             // 分包大小
         
         private string Path;                    // 分布式数据
 
@@ -42,7 +42,7 @@ namespace Service
 
                 this.DataSize = DataSize;                            // 数据缓冲区
 
-                this.FileSize = DataSize - 19;                       // 文件分包大小
+                this.FilePacketSize = DataSize - 19;                 // 文件分包大小
 
                 this.dataPackage = new DataPackage();                // 数据写入对象
 
@@ -306,7 +306,7 @@ namespace Service
 
             string FileName = System.IO.Path.GetFileName(FilePath);  // 得到文件名`
 
-            int PacketCount = FileHelper.FilePacket(FilePath, FileSize);
+            int PacketCount = FileHelper.FilePacket(FilePath, FilePacketSize);
 
             string HASH = FileHelper.FileHash(FilePath);
 
@@ -696,7 +696,7 @@ namespace Service
 
                 if (e.Number <= Data.PacketCount)
                 {
-                    FileHelper.FileSave(Data.MovePath, e.Number, e.Data, SocketClient.FileSize);
+                    FileHelper.FileSave(Data.MovePath, e.Number, e.Data, SocketClient.FilePacketSize);
                     
                     MessagePackage sendpackage = new MessagePackage((Byte)MessageType.FileSending, e.Serial, SocketClient.userPackage.ID, e.Number + 1, Encoding.Unicode.GetBytes(""));
 
@@ -719,7 +719,7 @@ namespace Service
                 }
                 else
                 {
-                    FileHelper.FileSave(Data.MovePath, e.Number, e.Data, SocketClient.FileSize);
+                    FileHelper.FileSave(Data.MovePath, e.Number, e.Data, SocketClient.FilePacketSize);
 
                     byte[] buffer;
 
@@ -803,7 +803,7 @@ namespace Service
 
                     SocketClient.dataPackage.Delete(SerialNumBer);
 
-                    Byte[] buffer = FileHelper.FileRead(Data.FilePath, e.Number, SocketClient.FileSize);
+                    Byte[] buffer = FileHelper.FileRead(Data.FilePath, e.Number, SocketClient.FilePacketSize);
 
                     MessagePackage sendpackage = new MessagePackage((Byte)MessageType.FileReceive, e.Serial, SocketClient.userPackage.ID, e.Number, buffer);
 
@@ -832,7 +832,7 @@ namespace Service
             {
                 DataType Data = SocketClient.dataPackage.ListData[e.Serial];
 
-                Byte[] buffer = FileHelper.FileRead(Data.FilePath, e.Number, SocketClient.FileSize);
+                Byte[] buffer = FileHelper.FileRead(Data.FilePath, e.Number, SocketClient.FilePacketSize);
 
                 if (e.Number > Data.PacketCount)
                 {
