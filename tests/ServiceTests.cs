@@ -47,7 +47,7 @@ namespace Tests
             string reported = null;
             server.Socket_Accept += (s, e) => reported = e.Data;
             DataPackage package = new DataPackage();
-            package.SerialNumBer();
+            package.SerialNumber();
             package.Add(1, new DataType { Data = new byte[] { 0x31 }, MessageType = MessageType.Message, SendTime = DateTime.Now.AddMinutes(-2), OnData = true });
             package.ClearPackage(server);
             Assert.Equal("Socket模式服务服务器失败，请切换到HTTP模式下进行操作！", reported);

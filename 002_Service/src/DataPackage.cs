@@ -131,7 +131,7 @@ namespace Service
                 for(int i = 0; i < myKeysList.Count; i++)
                 {
                     DataType item = this.listData[myKeysList[i]];
-                    // A serial reserved by SerialNumBer has no data yet and is passed over.
+                    // A serial reserved by SerialNumber has no data yet and is passed over.
                     if (item.Data == null)
                     {
                         continue;
@@ -170,7 +170,7 @@ namespace Service
         /// Int32. The placeholder entry is added under the same lock, so the number stays unique
         /// until it is deleted.
         /// </summary>
-        public Int32 SerialNumBer()
+        public Int32 SerialNumber()
         {
             lock (locker)
             {

@@ -302,7 +302,7 @@ namespace Service
         //文件发送
         public void OnFile(string FilePath, string FileType)    
         {
-            int SerialNumBer = dataPackage.SerialNumBer();           // 生成一个序列号
+            int SerialNumber = dataPackage.SerialNumber();           // 生成一个序列号
 
             string FileName = System.IO.Path.GetFileName(FilePath);  // 得到文件名`
 
@@ -313,7 +313,7 @@ namespace Service
             string xml = @"<?xml version=""1.0"" encoding=""utf-8""?>" + @"<body><decree>" + FileType + @"</decree><title>" +
                 @"<FileName>" + FileName + @"</FileName><PacketCount>" + PacketCount + @"</PacketCount><Hash>" + HASH + @"</Hash></title></body>";
 
-            MessagePackage sendpackage = new MessagePackage((Byte)MessageType.StartReceive, SerialNumBer, userPackage.ID, 0, Encoding.Unicode.GetBytes(xml));
+            MessagePackage sendpackage = new MessagePackage((Byte)MessageType.StartReceive, SerialNumber, userPackage.ID, 0, Encoding.Unicode.GetBytes(xml));
 
             Byte[] Data = sendpackage.GetPackageData();
 
@@ -358,11 +358,11 @@ namespace Service
         {
             try
             {
-                int SerialNumBer = dataPackage.SerialNumBer();                               // 生成一个序列号
+                int SerialNumber = dataPackage.SerialNumber();                               // 生成一个序列号
 
                 EndPoint RemoteEP = userPackage.RemoteIP;
 
-                MessagePackage sendpackage = new MessagePackage(Decree, SerialNumBer, userPackage.ID, Count, Data);
+                MessagePackage sendpackage = new MessagePackage(Decree, SerialNumber, userPackage.ID, Count, Data);
 
                 Byte[] package = sendpackage.GetPackageData();
 
@@ -370,7 +370,7 @@ namespace Service
 
                 dataType.MessageType = (MessageType)Decree;
 
-                dataType.NumBer = SerialNumBer;
+                dataType.NumBer = SerialNumber;
 
                 dataType.Data = package;
 
@@ -793,15 +793,15 @@ namespace Service
         #region 【开始发送文件、发送文件数据】
         private static void StartSending(SocketServer SocketClient, MessagePackage e, EndPoint RemoteEP)
         {
-            int SerialNumBer = Convert.ToInt32(Encoding.Unicode.GetString(e.Data)); //获得原始包的序列号
+            int SerialNumber = Convert.ToInt32(Encoding.Unicode.GetString(e.Data)); //获得原始包的序列号
 
-            if (SocketClient.dataPackage.ListData.ContainsKey(SerialNumBer))
+            if (SocketClient.dataPackage.ListData.ContainsKey(SerialNumber))
             {                
                 if (!SocketClient.dataPackage.ListData.ContainsKey(e.Serial))
                 {
-                    DataType Data = SocketClient.dataPackage.ListData[SerialNumBer];
+                    DataType Data = SocketClient.dataPackage.ListData[SerialNumber];
 
-                    SocketClient.dataPackage.Delete(SerialNumBer);
+                    SocketClient.dataPackage.Delete(SerialNumber);
 
                     Byte[] buffer = FileHelper.FileRead(Data.FilePath, e.Number, SocketClient.FilePacketSize);
 
