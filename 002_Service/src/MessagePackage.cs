@@ -18,13 +18,12 @@ namespace Service
         public Byte Decree { get; private set; }
         public MessageType MessageType { get; private set; }
         /// <summary>
-        /// The constructor's argument order differs from the wire order: NumBer fills Serial and
-        /// Count fills Number.
+        /// The constructor's argument order differs from the wire order.
         /// </summary>
-        public MessagePackage(byte Decree,int NumBer, int UserID, int Count, byte[] Data)
+        public MessagePackage(byte Decree,int Serial, int UserID, int Number, byte[] Data)
         {
-            this.Number = Count;
-            this.Serial = NumBer;
+            this.Number = Number;
+            this.Serial = Serial;
             this.UserID = UserID;
             this.Data = Data;
             this.Decree = Decree;
