@@ -75,16 +75,16 @@ namespace Service
             UInt32 inumber = BitConverter.ToUInt32(number, 0);
             UInt32 icout = BitConverter.ToUInt32(cout, 0);
             // Read back as the Int32 that GetPackageData wrote; a set high bit gives a negative value.
-            Int32 sSerial = unchecked((Int32)icout);
-            Int32 sNumber = unchecked((Int32)inumber);
+            Int32 sNumber = unchecked((Int32)icout);
+            Int32 sSerial = unchecked((Int32)inumber);
             Int32 suserID = unchecked((Int32)iuserID);
             UInt16 check = CRC_16(Data);
             if (((byte)(check / 256)) == crc[0]
                 && ((byte)(check % 256)) == crc[1])
             {
-                // The third 4-byte field goes to Number and the second goes to Serial, which keeps
-                // the swap made by the constructor.
-                return new MessagePackage(b, sNumber, suserID, sSerial, Data);
+                // The second 4-byte field goes to Serial and the third goes to Number, as
+                // GetPackageData wrote them.
+                return new MessagePackage(b, sSerial, suserID, sNumber, Data);
             }
             else
             {
