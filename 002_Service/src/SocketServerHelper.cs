@@ -47,7 +47,7 @@ namespace Service
         //判断是否可用的端口
         private static bool PortIsAvailable(int port)
         {
-            IList PortUsed = PortIsUsed();
+            IList PortUsed = GetUsedPorts();
 
             if (PortUsed.Contains(port))
             {
@@ -58,7 +58,7 @@ namespace Service
         }
 
         // 获取所有已占用端口的方法
-        private static IList PortIsUsed()
+        private static IList GetUsedPorts()
         {
             IPEndPoint[] endPoints;
             
