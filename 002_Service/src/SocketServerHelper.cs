@@ -19,8 +19,7 @@ namespace Service
             string host = endpoint.Split(':')[0];
             int port = int.Parse(endpoint.Split(':')[1]);
             IPAddress addr = IPAddress.Parse(host);
-            IPEndPoint iep = new IPEndPoint(addr, port);
-            return iep;
+            return new IPEndPoint(addr, port);
         }
 
         /// <summary>
