@@ -581,13 +581,13 @@ namespace Service
         {
             SocketClient.dataPackage.Delete(e.Serial);	  // 清除数据包
 
-            string way = Encoding.Unicode.GetString(e.Data);
+            string message = Encoding.Unicode.GetString(e.Data);
 
             EventHandler<ReceiveEventArgs> Event = SocketClient.Socket_Accept;               // 跨线程界面访问
 
             if (Event != null)
             {
-                Event(SocketClient.Socket_Accept, new ReceiveEventArgs(MessageType.Message, "用户留言", way));
+                Event(SocketClient.Socket_Accept, new ReceiveEventArgs(MessageType.Message, "用户留言", message));
             }
         }
 
