@@ -63,20 +63,20 @@ namespace Service
             }
             byte[] Data = new byte[data_size];
             byte[] userID = new byte[4];
+            byte[] serial = new byte[4];
             byte[] number = new byte[4];
-            byte[] cout = new byte[4];
             byte[] crc = new byte[2];
             Array.Copy(data, 5, Data, 0, data_size);
             Array.Copy(data, 5 + data_size, userID, 0, 4);
-            Array.Copy(data, 5 + data_size + 4, number, 0, 4);
-            Array.Copy(data, 5 + data_size + 8, cout, 0, 4);
+            Array.Copy(data, 5 + data_size + 4, serial, 0, 4);
+            Array.Copy(data, 5 + data_size + 8, number, 0, 4);
             Array.Copy(data, 5 + data_size + 12, crc, 0, 2);
             UInt32 iuserID = BitConverter.ToUInt32(userID, 0);
+            UInt32 iserial = BitConverter.ToUInt32(serial, 0);
             UInt32 inumber = BitConverter.ToUInt32(number, 0);
-            UInt32 icout = BitConverter.ToUInt32(cout, 0);
             // Read back as the Int32 that GetPackageData wrote; a set high bit gives a negative value.
-            Int32 sNumber = unchecked((Int32)icout);
-            Int32 sSerial = unchecked((Int32)inumber);
+            Int32 sNumber = unchecked((Int32)inumber);
+            Int32 sSerial = unchecked((Int32)iserial);
             Int32 suserID = unchecked((Int32)iuserID);
             UInt16 check = CRC_16(Data);
             if (((byte)(check / 256)) == crc[0]
