@@ -263,16 +263,12 @@ namespace Service
 
         public void Release(string version)
         {
-            byte[] bytes = Encoding.Unicode.GetBytes(version);
-
-            Send((byte)MessageType.Update, 0, bytes);
+            Send((byte)MessageType.Update, 0, Encoding.Unicode.GetBytes(version));
         }
 
         public void getPictureInfo()
         {
-            byte[] bytes = Encoding.Unicode.GetBytes("1");
-
-            Send((byte)MessageType.pictureInfo, 0, bytes);
+            Send((byte)MessageType.pictureInfo, 0, Encoding.Unicode.GetBytes("1"));
         }
 
         public void Login(string name, string password, string hardisk, string mac, string version)
