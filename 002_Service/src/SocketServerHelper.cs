@@ -46,9 +46,7 @@ namespace Service
         //判断是否可用的端口
         private static bool PortIsAvailable(int port)
         {
-            IList PortUsed = GetUsedPorts();
-
-            if (PortUsed.Contains(port))
+            if (GetUsedPorts().Contains(port))
             {
                 return false;
             }
