@@ -131,14 +131,14 @@ namespace Service
                 for(int i = 0; i < myKeysList.Count; i++)
                 {
                     DataType item = this.listData[myKeysList[i]];
-                    // A serial reserved by SerialNumBer has no data yet and is passed over.
+                    // A serial reserved by SerialNumber has no data yet and is passed over.
                     if (item.Data == null)
                     {
                         continue;
                     }
                     // Entries whose first data byte is 48 (0x30, MessageType.One) time out after
                     // 30 seconds. All others time out after 1 minute.
-                    if (item.Data[0] == 48)
+                    if (item.Data[0] == (byte)MessageType.One)
                     {
                         DateTime newTime;
                         DateTime oldTime=DateTime.Now;
@@ -170,7 +170,7 @@ namespace Service
         /// Int32. The placeholder entry is added under the same lock, so the number stays unique
         /// until it is deleted.
         /// </summary>
-        public Int32 SerialNumBer()
+        public Int32 SerialNumber()
         {
             lock (locker)
             {

@@ -18,13 +18,12 @@ namespace Service
         public Byte Decree { get; private set; }
         public MessageType MessageType { get; private set; }
         /// <summary>
-        /// The constructor's argument order differs from the wire order: NumBer fills Serial and
-        /// Count fills Number.
+        /// The constructor's argument order differs from the wire order.
         /// </summary>
-        public MessagePackage(byte Decree,int NumBer, int UserID, int Count, byte[] Data)
+        public MessagePackage(byte Decree,int Serial, int UserID, int Number, byte[] Data)
         {
-            this.Number = Count;
-            this.Serial = NumBer;
+            this.Number = Number;
+            this.Serial = Serial;
             this.UserID = UserID;
             this.Data = Data;
             this.Decree = Decree;
@@ -64,28 +63,28 @@ namespace Service
             }
             byte[] Data = new byte[data_size];
             byte[] userID = new byte[4];
+            byte[] serial = new byte[4];
             byte[] number = new byte[4];
-            byte[] cout = new byte[4];
             byte[] crc = new byte[2];
             Array.Copy(data, 5, Data, 0, data_size);
             Array.Copy(data, 5 + data_size, userID, 0, 4);
-            Array.Copy(data, 5 + data_size + 4, number, 0, 4);
-            Array.Copy(data, 5 + data_size + 8, cout, 0, 4);
+            Array.Copy(data, 5 + data_size + 4, serial, 0, 4);
+            Array.Copy(data, 5 + data_size + 8, number, 0, 4);
             Array.Copy(data, 5 + data_size + 12, crc, 0, 2);
             UInt32 iuserID = BitConverter.ToUInt32(userID, 0);
+            UInt32 iserial = BitConverter.ToUInt32(serial, 0);
             UInt32 inumber = BitConverter.ToUInt32(number, 0);
-            UInt32 icout = BitConverter.ToUInt32(cout, 0);
             // Read back as the Int32 that GetPackageData wrote; a set high bit gives a negative value.
-            Int32 sSerial = unchecked((Int32)icout);
             Int32 sNumber = unchecked((Int32)inumber);
+            Int32 sSerial = unchecked((Int32)iserial);
             Int32 suserID = unchecked((Int32)iuserID);
             UInt16 check = CRC_16(Data);
             if (((byte)(check / 256)) == crc[0]
                 && ((byte)(check % 256)) == crc[1])
             {
-                // The third 4-byte field goes to Number and the second goes to Serial, which keeps
-                // the swap made by the constructor.
-                return new MessagePackage(b, sNumber, suserID, sSerial, Data);
+                // The second 4-byte field goes to Serial and the third goes to Number, as
+                // GetPackageData wrote them.
+                return new MessagePackage(b, sSerial, suserID, sNumber, Data);
             }
             else
             {

@@ -24,7 +24,7 @@ namespace Service
 
         private int DataSize;                   // 缓冲区大小
 
-        private int FileSize;                   // 分包大小
+        private int FilePacketSize;             // 分包大小
         
         private string Path;                    // 分布式数据
 
@@ -32,7 +32,7 @@ namespace Service
 
         private string name_;
 
-        private int interval_;
+        private int heartbeatCount_;
         
         public SocketServer(int Port, int DataSize, string Path, string RemoteIP)
         {
@@ -42,7 +42,7 @@ namespace Service
 
                 this.DataSize = DataSize;                            // 数据缓冲区
 
-                this.FileSize = DataSize - 19;                       // 文件分包大小
+                this.FilePacketSize = DataSize - 19;                 // 文件分包大小
 
                 this.dataPackage = new DataPackage();                // 数据写入对象
 
@@ -59,15 +59,15 @@ namespace Service
 
                 IPEndPoint RemotePoint = new IPEndPoint(IPAddress.Any, 0);                // 远程客户端地址
 
-                EndPoint RemoteEP = (EndPoint)RemotePoint;
+                EndPoint RemoteEP = RemotePoint;
 
-                uint UDP_IN = 0x80000000;
-                uint UDP_TIMEOUT = 0x18000000;
+                uint IOC_IN = 0x80000000;
+                uint IOC_VENDOR = 0x18000000;
 
                 try
                 {
                     socket.IOControl(                   
-                        unchecked((int)(UDP_IN | UDP_TIMEOUT | 0x0c)),
+                        unchecked((int)(IOC_IN | IOC_VENDOR | 0x0c)),
                         new byte[] { Convert.ToByte(false) },// False = 关闭 UDP 记录，true = 重新打开UDP记录 
                         null
                     ); 
@@ -83,7 +83,7 @@ namespace Service
 
                 state.RemoteEP = RemoteEP;
 
-                socket.BeginReceiveFrom(state.buffer, 0, 65507, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state);// 数据接收方法
+                socket.BeginReceiveFrom(state.buffer, 0, StateObject.BufferSize, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state);// 数据接收方法
                 
                 Console.ReadLine();          
             }
@@ -130,11 +130,11 @@ namespace Service
 
                 AsyncEvent.BeginInvoke(NewData, state.RemoteEP, new AsyncCallback(CallReceive), AsyncEvent);
 
-                listener.BeginReceiveFrom(state.buffer, 0, 65507, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state); // 、递归机制继续接收数据           
+                listener.BeginReceiveFrom(state.buffer, 0, StateObject.BufferSize, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state); // 、递归机制继续接收数据           
             }
             else
             {
-                listener.BeginReceiveFrom(state.buffer, 0, 65507, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state);// 、递归机制继续接收数据    
+                listener.BeginReceiveFrom(state.buffer, 0, StateObject.BufferSize, SocketFlags.None, ref state.RemoteEP, new AsyncCallback(ReadCallback), state);// 、递归机制继续接收数据    
             }
         }
 
@@ -263,16 +263,12 @@ namespace Service
 
         public void Release(string version)
         {
-            byte[] bytes = Encoding.Unicode.GetBytes(version);
-
-            Send((byte)MessageType.Update, 0, bytes);
+            Send((byte)MessageType.Update, 0, Encoding.Unicode.GetBytes(version));
         }
 
         public void getPictureInfo()
         {
-            byte[] bytes = Encoding.Unicode.GetBytes("1");
-
-            Send((byte)MessageType.pictureInfo, 0, bytes);
+            Send((byte)MessageType.pictureInfo, 0, Encoding.Unicode.GetBytes("1"));
         }
 
         public void Login(string name, string password, string hardisk, string mac, string version)
@@ -284,9 +280,9 @@ namespace Service
 
             name_ = name;
 
-            bool flag = Send((byte)MessageType.Online, 0, Encoding.Unicode.GetBytes(xml));
+            bool sent = Send((byte)MessageType.Online, 0, Encoding.Unicode.GetBytes(xml));
 
-            if (!flag)
+            if (!sent)
             {
                 EventHandler<ReceiveEventArgs> Event = Socket_Accept;
 
@@ -302,44 +298,44 @@ namespace Service
         //文件发送
         public void OnFile(string FilePath, string FileType)    
         {
-            int SerialNumBer = dataPackage.SerialNumBer();           // 生成一个序列号
+            int SerialNumber = dataPackage.SerialNumber();           // 生成一个序列号
 
             string FileName = System.IO.Path.GetFileName(FilePath);  // 得到文件名`
 
-            int PacketCount = FileHelper.FilePacket(FilePath, FileSize);
+            int PacketCount = FileHelper.FilePacket(FilePath, FilePacketSize);
 
             string HASH = FileHelper.FileHash(FilePath);
 
             string xml = @"<?xml version=""1.0"" encoding=""utf-8""?>" + @"<body><decree>" + FileType + @"</decree><title>" +
                 @"<FileName>" + FileName + @"</FileName><PacketCount>" + PacketCount + @"</PacketCount><Hash>" + HASH + @"</Hash></title></body>";
 
-            MessagePackage sendpackage = new MessagePackage((Byte)MessageType.StartReceive, SerialNumBer, userPackage.ID, 0, Encoding.Unicode.GetBytes(xml));
+            MessagePackage sendpackage = new MessagePackage((Byte)MessageType.StartReceive, SerialNumber, userPackage.ID, 0, Encoding.Unicode.GetBytes(xml));
 
             Byte[] Data = sendpackage.GetPackageData();
 
             EndPoint RemoteEP = userPackage.RemoteIP;
 
-            DataType value = new DataType();
+            DataType dataType = new DataType();
 
-            value.NumBer = sendpackage.Serial;
+            dataType.NumBer = sendpackage.Serial;
 
-            value.Data = Data;
+            dataType.Data = Data;
 
-            value.RemoteEP = RemoteEP;
+            dataType.RemoteEP = RemoteEP;
 
-            value.SendTime = DateTime.Now;
+            dataType.SendTime = DateTime.Now;
 
-            value.OnData = true;
+            dataType.OnData = true;
 
-            value.FileName = FileName;
+            dataType.FileName = FileName;
 
-            value.FilePath = FilePath;
+            dataType.FilePath = FilePath;
 
-            value.PacketCount = PacketCount;
+            dataType.PacketCount = PacketCount;
 
-            value.Hash = HASH;
+            dataType.Hash = HASH;
 
-            if (dataPackage.Insert(sendpackage.Serial, value))
+            if (dataPackage.Insert(sendpackage.Serial, dataType))
             {   
                 socket.SendTo(Data, 0, Data.Length, SocketFlags.None, RemoteEP);
             }
@@ -358,29 +354,29 @@ namespace Service
         {
             try
             {
-                int SerialNumBer = dataPackage.SerialNumBer();                               // 生成一个序列号
+                int SerialNumber = dataPackage.SerialNumber();                               // 生成一个序列号
 
                 EndPoint RemoteEP = userPackage.RemoteIP;
 
-                MessagePackage sendpackage = new MessagePackage(Decree, SerialNumBer, userPackage.ID, Count, Data);
+                MessagePackage sendpackage = new MessagePackage(Decree, SerialNumber, userPackage.ID, Count, Data);
 
                 Byte[] package = sendpackage.GetPackageData();
 
-                DataType value = new DataType();
+                DataType dataType = new DataType();
 
-                value.MessageType = (MessageType)Decree;
+                dataType.MessageType = (MessageType)Decree;
 
-                value.NumBer = SerialNumBer;
+                dataType.NumBer = SerialNumber;
 
-                value.Data = package;
+                dataType.Data = package;
 
-                value.RemoteEP = RemoteEP;
+                dataType.RemoteEP = RemoteEP;
 
-                value.SendTime = DateTime.Now;
+                dataType.SendTime = DateTime.Now;
 
-                value.OnData = true;
+                dataType.OnData = true;
 
-                if (dataPackage.Insert(sendpackage.Serial, value))
+                if (dataPackage.Insert(sendpackage.Serial, dataType))
                 {
                     try
                     {
@@ -441,9 +437,9 @@ namespace Service
         {
             Send((Byte)MessageType.Heartbeat, 0, Encoding.Unicode.GetBytes("心跳包"));
 
-            this.interval_ ++;
+            this.heartbeatCount_ ++;
 
-            if (this.interval_ == 3 || this.interval_ % 120 == 0)
+            if (this.heartbeatCount_ == 3 || this.heartbeatCount_ % 120 == 0)
             {
                 // 获取最新的1条消息
                 RequestNews(this.name_);
@@ -581,13 +577,13 @@ namespace Service
         {
             SocketClient.dataPackage.Delete(e.Serial);	  // 清除数据包
 
-            string way = Encoding.Unicode.GetString(e.Data);
+            string message = Encoding.Unicode.GetString(e.Data);
 
             EventHandler<ReceiveEventArgs> Event = SocketClient.Socket_Accept;               // 跨线程界面访问
 
             if (Event != null)
             {
-                Event(SocketClient.Socket_Accept, new ReceiveEventArgs(MessageType.Message, "用户留言", way));
+                Event(SocketClient.Socket_Accept, new ReceiveEventArgs(MessageType.Message, "用户留言", message));
             }
         }
 
@@ -696,7 +692,7 @@ namespace Service
 
                 if (e.Number <= Data.PacketCount)
                 {
-                    FileHelper.FileSave(Data.MovePath, e.Number, e.Data, SocketClient.FileSize);
+                    FileHelper.FileSave(Data.MovePath, e.Number, e.Data, SocketClient.FilePacketSize);
                     
                     MessagePackage sendpackage = new MessagePackage((Byte)MessageType.FileSending, e.Serial, SocketClient.userPackage.ID, e.Number + 1, Encoding.Unicode.GetBytes(""));
 
@@ -719,7 +715,7 @@ namespace Service
                 }
                 else
                 {
-                    FileHelper.FileSave(Data.MovePath, e.Number, e.Data, SocketClient.FileSize);
+                    FileHelper.FileSave(Data.MovePath, e.Number, e.Data, SocketClient.FilePacketSize);
 
                     byte[] buffer;
 
@@ -793,17 +789,17 @@ namespace Service
         #region 【开始发送文件、发送文件数据】
         private static void StartSending(SocketServer SocketClient, MessagePackage e, EndPoint RemoteEP)
         {
-            int SerialNumBer = Convert.ToInt32(Encoding.Unicode.GetString(e.Data)); //获得原始包的序列号
+            int SerialNumber = Convert.ToInt32(Encoding.Unicode.GetString(e.Data)); //获得原始包的序列号
 
-            if (SocketClient.dataPackage.ListData.ContainsKey(SerialNumBer))
+            if (SocketClient.dataPackage.ListData.ContainsKey(SerialNumber))
             {                
                 if (!SocketClient.dataPackage.ListData.ContainsKey(e.Serial))
                 {
-                    DataType Data = SocketClient.dataPackage.ListData[SerialNumBer];
+                    DataType Data = SocketClient.dataPackage.ListData[SerialNumber];
 
-                    SocketClient.dataPackage.Delete(SerialNumBer);
+                    SocketClient.dataPackage.Delete(SerialNumber);
 
-                    Byte[] buffer = FileHelper.FileRead(Data.FilePath, e.Number, SocketClient.FileSize);
+                    Byte[] buffer = FileHelper.FileRead(Data.FilePath, e.Number, SocketClient.FilePacketSize);
 
                     MessagePackage sendpackage = new MessagePackage((Byte)MessageType.FileReceive, e.Serial, SocketClient.userPackage.ID, e.Number, buffer);
 
@@ -832,7 +828,7 @@ namespace Service
             {
                 DataType Data = SocketClient.dataPackage.ListData[e.Serial];
 
-                Byte[] buffer = FileHelper.FileRead(Data.FilePath, e.Number, SocketClient.FileSize);
+                Byte[] buffer = FileHelper.FileRead(Data.FilePath, e.Number, SocketClient.FilePacketSize);
 
                 if (e.Number > Data.PacketCount)
                 {

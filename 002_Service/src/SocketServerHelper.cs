@@ -19,8 +19,7 @@ namespace Service
             string host = endpoint.Split(':')[0];
             int port = int.Parse(endpoint.Split(':')[1]);
             IPAddress addr = IPAddress.Parse(host);
-            IPEndPoint iep = new IPEndPoint(addr, port);
-            return iep;
+            return new IPEndPoint(addr, port);
         }
 
         /// <summary>
@@ -47,9 +46,7 @@ namespace Service
         //判断是否可用的端口
         private static bool PortIsAvailable(int port)
         {
-            IList PortUsed = PortIsUsed();
-
-            if (PortUsed.Contains(port))
+            if (GetUsedPorts().Contains(port))
             {
                 return false;
             }
@@ -58,7 +55,7 @@ namespace Service
         }
 
         // 获取所有已占用端口的方法
-        private static IList PortIsUsed()
+        private static IList GetUsedPorts()
         {
             IPEndPoint[] endPoints;
             
