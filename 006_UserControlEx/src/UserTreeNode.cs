@@ -7,7 +7,7 @@ namespace UserControlEx
     /// </summary>
     public class UserTreeNode
     {
-        int iD;
+        int id;
         string name;
         int folderMax;
         string path;
@@ -22,8 +22,8 @@ namespace UserControlEx
 
         public int ID
         {
-            get { return iD; }
-            set { iD = value; }
+            get { return id; }
+            set { id = value; }
         }
 
         public string Name
