@@ -512,11 +512,11 @@ namespace CYDARA
             Panel panel = (Panel)this.UserTv.Controls["PanelButton"];
             if (e.Name == "Mouse")
             {
-                this.UserSrb.Value = e.ID;
+                this.UserSrb.Value = e.Value;
             }
             else
             {
-                this.UserSrb.Maximum = e.ID;
+                this.UserSrb.Maximum = e.Value;
                 this.UserSrb.LargeChange = this.UserSrb.Maximum / this.UserSrb.Height + panel.Height;
                 this.UserSrb.Value = Math.Abs(panel.AutoScrollPosition.Y);
             }

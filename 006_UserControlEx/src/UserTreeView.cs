@@ -80,11 +80,11 @@ namespace UserControlEx
             }            
         }
 
-        protected virtual void OnSrbEvent(string Name,int ID)
+        protected virtual void OnSrbEvent(string Name,int Value)
         {
             if (this.ScrollBarEvent != null)
             {
-                this.ScrollBarEvent(this, new ScrollBarEventArgs(Name,ID));
+                this.ScrollBarEvent(this, new ScrollBarEventArgs(Name,Value));
             }
         }
         protected virtual void OnMouseDownEvent(string Name)

@@ -28,14 +28,14 @@ namespace UserControlEx {
 		/// <summary>
 		/// 滚动条值
 		/// </summary>
-		public int ID;
+		public int Value;
 		/// <summary>
 		/// 控件名称
 		/// </summary>
 		public string Name;
-		public ScrollBarEventArgs(string Name,int ID){
+		public ScrollBarEventArgs(string Name,int Value){
 			this.Name = Name;
-			this.ID = ID;
+			this.Value = Value;
 		}
 	}
 	/// <summary>
