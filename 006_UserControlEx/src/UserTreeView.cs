@@ -80,7 +80,7 @@ namespace UserControlEx
             }            
         }
 
-        protected virtual void OnSrbEvent(string Name,int Value)
+        protected virtual void OnScrollBarEvent(string Name,int Value)
         {
             if (this.ScrollBarEvent != null)
             {
@@ -97,7 +97,7 @@ namespace UserControlEx
         private void Panel_MouseWheel(object sender, MouseEventArgs e)
         {
             // Reports the panel's vertical scroll position after a wheel turn.
-            OnSrbEvent("Mouse", this.PanelButton.VerticalScroll.Value);
+            OnScrollBarEvent("Mouse", this.PanelButton.VerticalScroll.Value);
          }
         private void Panel_MouseDown(object sender, MouseEventArgs e)
         {
@@ -219,7 +219,7 @@ namespace UserControlEx
                     }
                     // Reports the panel's new content height after folding, so the host can adjust
                     // its scrolling.
-                    OnSrbEvent("Click", this.PanelButton.DisplayRectangle.Height);
+                    OnScrollBarEvent("Click", this.PanelButton.DisplayRectangle.Height);
                 }
                 _TreeNode.Click = true;
                  _Button.BackgroundImage = Resource.list_3;//将控件的背景图片设为图片  
