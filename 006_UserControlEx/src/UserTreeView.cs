@@ -175,7 +175,7 @@ namespace UserControlEx
                 }
                 if (_TreeNode.ChildNode)//如果是分支节点
                 {
-                    int Poin = 0; int IDAI = 0;
+                    int childrenHeight = 0; int lastChildID = 0;
                     /*/循环找到最大的ID便于确认当前ID的坐标/*/
                     foreach (UserTreeNode _TreeNode1 in dictionary.Values)
                     {
@@ -190,18 +190,18 @@ namespace UserControlEx
                             {
                                 _Button1.Visible = false;
                             }
-                            Poin += 24;
-                            IDAI = _TreeNode1.ID;
+                            childrenHeight += 24;
+                            lastChildID = _TreeNode1.ID;
                         }
-                        // IDAI stays 0 until the first child is met, so entries seen before it are
+                        // lastChildID stays 0 until the first child is met, so entries seen before it are
                         // never moved. This relies on entries being met in ascending ID order,
                         // with a group's children and all later rows coming after it.
-                        if (_TreeNode1.ID > IDAI && IDAI != 0)
+                        if (_TreeNode1.ID > lastChildID && lastChildID != 0)
                         {
                             if (_TreeNode.Fold)
-                            { _Button1.Location = new System.Drawing.Point(0, _Button1.Location.Y + (Poin)); }
+                            { _Button1.Location = new System.Drawing.Point(0, _Button1.Location.Y + (childrenHeight)); }
                             else 
-                            { _Button1.Location = new System.Drawing.Point(0, _Button1.Location.Y - (Poin)); }
+                            { _Button1.Location = new System.Drawing.Point(0, _Button1.Location.Y - (childrenHeight)); }
                         }
                     }
                     // Fold true means the group is collapsed. The flag is flipped only after the
