@@ -717,8 +717,7 @@ namespace UserControlEx
            if (_Button.Visible)
            {
                Button _Button1 = (Button)this.PanelButton.Controls["button" + (ID - 1)];
-               System.Drawing.Point _Point = _Button1.Location;
-               return _Point.Y + 24;
+               return _Button1.Location.Y + 24;
            }else
            {
                Button _Button2 = (Button)this.PanelButton.Controls["button" + _TreeNode.ParentID];
