@@ -65,19 +65,19 @@ namespace UserControlEx
                         X_Save = X; 
 
                         // find the range of opaque pixels
-                        int ContinueOuterLoop = X_Save;
-                        for (; ContinueOuterLoop < bitmap.Width; ContinueOuterLoop++)
+                        int runEnd = X_Save;
+                        for (; runEnd < bitmap.Width; runEnd++)
                         {
-                            if (bitmap.GetPixel(ContinueOuterLoop, Y) == transparencyColor)
+                            if (bitmap.GetPixel(runEnd, Y) == transparencyColor)
                                 break;
                         }
 
                         // One 1-pixel-high rectangle per run: for a row B O O B O (B background)
                         // this adds (1,Y,2,1) and (4,Y,1,1).
-                        regionPath.AddRectangle(new Rectangle(X_Save, Y, ContinueOuterLoop - X_Save, 1));
+                        regionPath.AddRectangle(new Rectangle(X_Save, Y, runEnd - X_Save, 1));
 
                         // Have the main loop start next time at the pixel that is known to be transparent
-                        X = ContinueOuterLoop;
+                        X = runEnd;
                     }
                 }
             }
