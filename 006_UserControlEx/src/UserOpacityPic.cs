@@ -21,10 +21,7 @@ namespace UserControlEx
             this.Size = new Size(image.Width, image.Height);
             this.Image = image;
 
-            Bitmap bmp = (Bitmap)image;
-            GraphicsPath path = CalculateGraphicsPath(bmp);
-            Region region = new Region(path);
-            this.Region = region;
+            this.Region = new Region(CalculateGraphicsPath((Bitmap)image));
         }
 
         protected override void Dispose(bool disposing)
