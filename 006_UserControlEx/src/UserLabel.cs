@@ -50,7 +50,7 @@ namespace UserControlEx
         }
 
         #region  //创建图片
-        private Bitmap CreateImages(string checkCode, string type)
+        private Bitmap CreateImages(string text, string type)
         {
             int distance = 0;
             if (type == "ch")
@@ -59,7 +59,7 @@ namespace UserControlEx
             }
             // Width is 13 pixels per character (18 with type "ch"), e.g. 4 characters give 52
             // pixels; an empty string gets width 1, as the Bitmap constructor rejects 0.
-            int image_width = System.Math.Max(1, checkCode.Length * (13 + distance));
+            int image_width = System.Math.Max(1, text.Length * (13 + distance));
             int image_height = 22;
             Bitmap image = new Bitmap(image_width, image_height);               //创建图片背景  
 
@@ -69,7 +69,7 @@ namespace UserControlEx
 
             string[] fonts = { "Verdana", "Microsoft Sans Serif", "Comic Sans MS", "Arial", "宋体" };
 
-            for (int i = 0; i < checkCode.Length; i++)
+            for (int i = 0; i < text.Length; i++)
             {
                 int cindex = 4;
                 Color cc = Color.FromArgb(254, 254, 0);
@@ -79,7 +79,7 @@ namespace UserControlEx
                 // Characters are placed 7 pixels apart although each gets 13 pixels of width, so
                 // the right part of the image stays black.
                 int ii3 = 7 * i;
-                string l = checkCode.Substring(i, 1);
+                string l = text.Substring(i, 1);
                 graphic.DrawString(l, f, b, ii3, ii);
                 f.Dispose();
                 b.Dispose();
