@@ -64,23 +64,23 @@ namespace UserControlEx
             Bitmap image = new Bitmap(image_width, image_height);               //创建图片背景  
 
             Graphics graphic = Graphics.FromImage(image);                          //创建Graphics对象  
-            Color oo = Color.FromArgb(0, 0, 0);//指定背景颜色
-            graphic.Clear(oo);
+            Color backColor = Color.FromArgb(0, 0, 0);//指定背景颜色
+            graphic.Clear(backColor);
 
             string[] fonts = { "Verdana", "Microsoft Sans Serif", "Comic Sans MS", "Arial", "宋体" };
 
             for (int i = 0; i < text.Length; i++)
             {
-                int cindex = 4;
-                Color cc = Color.FromArgb(254, 254, 0);
-                Font f = new Font(fonts[cindex], 10, FontStyle.Regular);
-                Brush b = new SolidBrush(cc);
-                int ii = 4;
+                int fontIndex = 4;
+                Color textColor = Color.FromArgb(254, 254, 0);
+                Font f = new Font(fonts[fontIndex], 10, FontStyle.Regular);
+                Brush b = new SolidBrush(textColor);
+                int y = 4;
                 // Characters are placed 7 pixels apart although each gets 13 pixels of width, so
                 // the right part of the image stays black.
-                int ii3 = 7 * i;
-                string l = text.Substring(i, 1);
-                graphic.DrawString(l, f, b, ii3, ii);
+                int x = 7 * i;
+                string character = text.Substring(i, 1);
+                graphic.DrawString(character, f, b, x, y);
                 f.Dispose();
                 b.Dispose();
             }
