@@ -43,8 +43,8 @@ namespace UserControlEx
         /// </summary>
         int previousClick = System.Environment.TickCount - SystemInformation.DoubleClickTime - 1;
         EventHandler doubleClickHandler;
-        int X;
-        int Y;
+        int previousX;
+        int previousY;
         public UserMainPanel()
         {
             InitializeComponent();
@@ -141,7 +141,7 @@ namespace UserControlEx
             // at exactly the same pixel. The tick subtraction stays correct across the TickCount
             // wrap because int arithmetic is unchecked by default.
             if (newClick - previousClick <= System.Windows.Forms.SystemInformation.DoubleClickTime
-                && (X - x == 0 && Y - y == 0)
+                && (previousX - x == 0 && previousY - y == 0)
                 && doubleClickHandler != null)
             {
                 doubleClickHandler(this, System.EventArgs.Empty);
@@ -150,8 +150,8 @@ namespace UserControlEx
             // Every press becomes the new reference point, so a quick third press at the same spot
             // fires the event again.
             previousClick = newClick;
-            X = x;
-            Y = y;
+            previousX = x;
+            previousY = y;
 
             base.OnMouseDown(e);
         }
