@@ -46,14 +46,14 @@ namespace UserControlEx {
 		int previousClick = System.Environment.TickCount - SystemInformation.DoubleClickTime - 1;
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
-			int i = System.Environment.TickCount; 
-			int j = e.X;
-			int k = e.Y;
+			int newClick = System.Environment.TickCount; 
+			int x = e.X;
+			int y = e.Y;
 			// Both presses must land on exactly the same pixel and fall within the system
 			// double-click time.
-			if( ( i - previousClick <= SystemInformation.DoubleClickTime ) &&
-				((X-j) == 0) &&
-				((Y-k) == 0 )) 
+			if( ( newClick - previousClick <= SystemInformation.DoubleClickTime ) &&
+				((previousX-x) == 0) &&
+				((previousY-y) == 0 )) 
 			{
 				if(DoubleClick != null)
 			DoubleClick(this, System.EventArgs.Empty);
@@ -61,9 +61,9 @@ namespace UserControlEx {
 			} 
 			// Every press is stored, so a third quick press on the same spot raises DoubleClick
 			// again.
-			previousClick = i;
-			X = j;
-			Y = k;   
+			previousClick = newClick;
+			previousX = x;
+			previousY = y;   
 			base.OnMouseDown(e);
 
 		}
@@ -73,8 +73,8 @@ namespace UserControlEx {
 			if(DoubleClick!=null)
 				DoubleClick(this,e);   
 		}
-		int X;
-		int Y;
+		int previousX;
+		int previousY;
 		 
 		public UserPanel() {
 			// Opaque skips erasing the background, so the parent's pixels stay visible under the
