@@ -72,13 +72,13 @@ namespace UserControlEx
             g.Dispose();
             base.OnPaint(e);
         }
-        private Image DrawTitle(Point px, Point px1)
+        private Image DrawTitle(Point source, Point destination)
         {
             Bitmap img = new Bitmap(this.Width, title_center.Height);
             Graphics g = Graphics.FromImage(img);
             // The strip is first filled with what is currently on screen beneath it, so
             // transparent parts of the frame images show that instead of an empty bitmap.
-            g.CopyFromScreen(px, px1, new Size(this.Width, title_center.Height));
+            g.CopyFromScreen(source, destination, new Size(this.Width, title_center.Height));
             g.DrawImage(title_left, new Rectangle(0, 0, title_left.Width, title_left.Height), new Rectangle(0, 0, title_left.Width, title_left.Height), GraphicsUnit.Pixel);
             // A one-pixel-wide column of the centre image is stretched from the end of the left
             // cap to the right edge, and the right cap is then drawn over its end.
@@ -87,31 +87,31 @@ namespace UserControlEx
             g.Dispose();
             return img;
         }
-        private Image DrawLeft(Point px, Point px1)
+        private Image DrawLeft(Point source, Point destination)
         {
             Bitmap img = new Bitmap(left.Width, this.Height);
             Graphics g = Graphics.FromImage(img);
-            g.CopyFromScreen(px, px1, new Size(left.Width, this.Height));
+            g.CopyFromScreen(source, destination, new Size(left.Width, this.Height));
             // One pixel row of the edge image is stretched down the full panel height.
             g.DrawImage(left, new Rectangle(0, 0, left.Width, this.Height), new Rectangle(0, 0, left.Width, 1), GraphicsUnit.Pixel);
             g.DrawImage(left, new Rectangle(0, 0, left.Width, this.Height), new Rectangle(0, 0, left.Width, 1), GraphicsUnit.Pixel);
             g.Dispose();
             return img;
         }
-        private Image DrawRight(Point px, Point px1)
+        private Image DrawRight(Point source, Point destination)
         {
             Bitmap img = new Bitmap(right.Width, this.Height);
             Graphics g = Graphics.FromImage(img);
-            g.CopyFromScreen(px, px1, new Size(right.Width, this.Height));
+            g.CopyFromScreen(source, destination, new Size(right.Width, this.Height));
             g.DrawImage(right, new Rectangle(0, 0, right.Width, this.Height), new Rectangle(0, 0, right.Width, 1), GraphicsUnit.Pixel);
             g.Dispose();
             return img;
         }
-        private Image DrawBottom(Point px, Point px1)
+        private Image DrawBottom(Point source, Point destination)
         {
             Bitmap img = new Bitmap(this.Width, bottom.Height);
             Graphics g = Graphics.FromImage(img);
-            g.CopyFromScreen(px, px1, new Size(this.Width, bottom.Height));
+            g.CopyFromScreen(source, destination, new Size(this.Width, bottom.Height));
             g.DrawImage(bottom_left, new Rectangle(0, 0, bottom_left.Width, bottom_left.Height), new Rectangle(0, 0, bottom_left.Width, bottom_left.Height), GraphicsUnit.Pixel);
             // The centre image fills the gap between the two corner images by stretching a
             // one-pixel column.
