@@ -9,8 +9,8 @@ namespace UserControlEx {
 		/// "True"表示移动,"False"表示滚动条触发
 		/// </summary>
 		public bool IsMouse;
-		public SilderEventArgs(bool Value) {
-			IsMouse = Value;
+		public SilderEventArgs(bool isMouse) {
+			IsMouse = isMouse;
 		}
 	}
 }
