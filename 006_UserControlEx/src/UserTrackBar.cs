@@ -127,9 +127,9 @@ namespace UserControlEx
 			//计算当前鼠标位置
 			double tempLength =this.Width - 13;
 			//比例尺
-			double l = (maximum - minimum) / tempLength;
+			double scale = (maximum - minimum) / tempLength;
 			//相对最大值
-			double aValue = minimum + l * Convert.ToDouble(thisLeft);
+			double aValue = minimum + scale * Convert.ToDouble(thisLeft);
 			// Convert.ToInt32 rounds to nearest, halves to even. With Width 106 the track is 93
 			// px, so at range 0..10 and thisLeft 46 the value is 4.946, stored as 5.
 			_cValue = Convert.ToInt32(aValue);
@@ -150,10 +150,10 @@ namespace UserControlEx
 		{
 			double tempLength = this.Width - 13;
 			//比例尺
-			double l =  (maximum - minimum) / tempLength;
+			double scale =  (maximum - minimum) / tempLength;
 			// This is the inverse of the drag mapping: value 5 of 0..10 on a 93 px track gives 46.5,
 			// placed at 46 because halves round to even.
-			double xLength = (_cValue - minimum) / l;
+			double xLength = (_cValue - minimum) / scale;
 			// Values at or below the minimum pin the thumb to the left edge.
 			if (xLength > 0)
 			{
