@@ -689,11 +689,11 @@ namespace UserControlEx
                     dictionary.Remove(Convert.ToInt32(button_Del.Tag));
                     this.PanelButton.Controls.Remove(button_Del);
                 }
-                Button button_Del1 = (Button)this.PanelButton.Controls["button" + list[i]];
+                Button button_Move = (Button)this.PanelButton.Controls["button" + list[i]];
                 // Each remaining entry with a higher ID moves up one row height, 24, per row gone.
-                if (list[i] > ID && button_Del1 != null)
+                if (list[i] > ID && button_Move != null)
                 {
-                    button_Del1.Location = new System.Drawing.Point(0, button_Del1.Location.Y - 24 * rows);
+                    button_Move.Location = new System.Drawing.Point(0, button_Move.Location.Y - 24 * rows);
                 }
             }
             // Clears the stored selected and playing IDs when their entry went, a child of the
