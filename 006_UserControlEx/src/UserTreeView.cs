@@ -80,11 +80,11 @@ namespace UserControlEx
             }            
         }
 
-        protected virtual void OnSrbEvent(string Name,int ID)
+        protected virtual void OnScrollBarEvent(string Name,int Value)
         {
             if (this.ScrollBarEvent != null)
             {
-                this.ScrollBarEvent(this, new ScrollBarEventArgs(Name,ID));
+                this.ScrollBarEvent(this, new ScrollBarEventArgs(Name,Value));
             }
         }
         protected virtual void OnMouseDownEvent(string Name)
@@ -97,7 +97,7 @@ namespace UserControlEx
         private void Panel_MouseWheel(object sender, MouseEventArgs e)
         {
             // Reports the panel's vertical scroll position after a wheel turn.
-            OnSrbEvent("Mouse", this.PanelButton.VerticalScroll.Value);
+            OnScrollBarEvent("Mouse", this.PanelButton.VerticalScroll.Value);
          }
         private void Panel_MouseDown(object sender, MouseEventArgs e)
         {
@@ -175,7 +175,7 @@ namespace UserControlEx
                 }
                 if (_TreeNode.ChildNode)//如果是分支节点
                 {
-                    int Poin = 0; int IDAI = 0;
+                    int childrenHeight = 0; int lastChildID = 0;
                     /*/循环找到最大的ID便于确认当前ID的坐标/*/
                     foreach (UserTreeNode _TreeNode1 in dictionary.Values)
                     {
@@ -190,18 +190,18 @@ namespace UserControlEx
                             {
                                 _Button1.Visible = false;
                             }
-                            Poin += 24;
-                            IDAI = _TreeNode1.ID;
+                            childrenHeight += 24;
+                            lastChildID = _TreeNode1.ID;
                         }
-                        // IDAI stays 0 until the first child is met, so entries seen before it are
+                        // lastChildID stays 0 until the first child is met, so entries seen before it are
                         // never moved. This relies on entries being met in ascending ID order,
                         // with a group's children and all later rows coming after it.
-                        if (_TreeNode1.ID > IDAI && IDAI != 0)
+                        if (_TreeNode1.ID > lastChildID && lastChildID != 0)
                         {
                             if (_TreeNode.Fold)
-                            { _Button1.Location = new System.Drawing.Point(0, _Button1.Location.Y + (Poin)); }
+                            { _Button1.Location = new System.Drawing.Point(0, _Button1.Location.Y + (childrenHeight)); }
                             else 
-                            { _Button1.Location = new System.Drawing.Point(0, _Button1.Location.Y - (Poin)); }
+                            { _Button1.Location = new System.Drawing.Point(0, _Button1.Location.Y - (childrenHeight)); }
                         }
                     }
                     // Fold true means the group is collapsed. The flag is flipped only after the
@@ -219,7 +219,7 @@ namespace UserControlEx
                     }
                     // Reports the panel's new content height after folding, so the host can adjust
                     // its scrolling.
-                    OnSrbEvent("Click", this.PanelButton.DisplayRectangle.Height);
+                    OnScrollBarEvent("Click", this.PanelButton.DisplayRectangle.Height);
                 }
                 _TreeNode.Click = true;
                  _Button.BackgroundImage = Resource.list_3;//将控件的背景图片设为图片  
@@ -689,11 +689,11 @@ namespace UserControlEx
                     dictionary.Remove(Convert.ToInt32(button_Del.Tag));
                     this.PanelButton.Controls.Remove(button_Del);
                 }
-                Button button_Del1 = (Button)this.PanelButton.Controls["button" + list[i]];
+                Button button_Move = (Button)this.PanelButton.Controls["button" + list[i]];
                 // Each remaining entry with a higher ID moves up one row height, 24, per row gone.
-                if (list[i] > ID && button_Del1 != null)
+                if (list[i] > ID && button_Move != null)
                 {
-                    button_Del1.Location = new System.Drawing.Point(0, button_Del1.Location.Y - 24 * rows);
+                    button_Move.Location = new System.Drawing.Point(0, button_Move.Location.Y - 24 * rows);
                 }
             }
             // Clears the stored selected and playing IDs when their entry went, a child of the
@@ -717,8 +717,7 @@ namespace UserControlEx
            if (_Button.Visible)
            {
                Button _Button1 = (Button)this.PanelButton.Controls["button" + (ID - 1)];
-               System.Drawing.Point _Point = _Button1.Location;
-               return _Point.Y + 24;
+               return _Button1.Location.Y + 24;
            }else
            {
                Button _Button2 = (Button)this.PanelButton.Controls["button" + _TreeNode.ParentID];
